@@ -1,0 +1,36 @@
+namespace WMSPDA.Business.SP.ProcedureModel
+{
+    public class Proc_PDA_TemporaryItemDelete:ProcedureBaseNew
+    {
+        public Proc_PDA_TemporaryItemDelete()
+        {
+            ProcedureName = "Proc_PDA_TemporaryItemDelete";
+            P_INFOTEXT = "";
+            P_ReturnValue = 0;
+        }
+
+        [SqlType(Size = 50, SqlType = System.Data.SqlDbType.NVarChar, ParamName = "P_IDS", ParamDirection = System.Data.ParameterDirection.Input)]
+        /// <summary>
+        /// ID
+        /// </summary>
+        public string P_IDS { get; set; }
+
+        [SqlType(Size = 50, SqlType = System.Data.SqlDbType.NVarChar, ParamName = "P_Type", ParamDirection = System.Data.ParameterDirection.Input)]
+        /// <summary>
+        /// type 1 入单  2 出单
+        /// </summary>
+        public string P_Type { get; set; }
+        [SqlType(Size = 10, SqlType = System.Data.SqlDbType.Int, ParamName = "P_ReturnValue", ParamDirection = System.Data.ParameterDirection.Output)]
+        /// <summary>
+        /// 执行结果
+        /// </summary>
+        public int P_ReturnValue { get; set; }
+
+        [SqlType(Size = 4000, SqlType = System.Data.SqlDbType.NVarChar, ParamName = "P_INFOTEXT", ParamDirection = System.Data.ParameterDirection.Output)]
+        /// <summary>
+        /// 异常信息
+        /// </summary>
+        public string P_INFOTEXT { get; set; }
+
+    }
+}

@@ -1,0 +1,8 @@
+namespace WMSPDA.Controllers
+{
+    using WMSPDA.App_Start;
+
+    public partial class PDAController : ControllerBasePDA
+    {
+    }
+}

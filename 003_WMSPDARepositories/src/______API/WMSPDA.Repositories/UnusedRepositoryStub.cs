@@ -1,0 +1,6 @@
+namespace WMSPDA.Repositories
+{
+    public  class UnusedRepositoryStub
+    {
+    }
+}
