@@ -4,10 +4,8 @@ namespace WMSPDA.Controllers {
     using System.Linq;
     using System.Web;
     using System.Web.Mvc;
-    using WMSPDA.Repositories.ViewModels;
     using WMSPDA.App_Start;
     using WMSPDA.Model;
-    using WMSPDA.CallWcfService;
     using System.Data.Entity;
     using WMSPDA.Repositories;
     using WMSPDA.Common;

@@ -9,8 +9,6 @@ namespace WMSPDA.Controllers
     using WMSPDA.Business.Base;
     using WMSPDA.Business.Base.Models;
     using WMSPDA.Business.SP.ProcedureModel;
-    using WMSPDA.Business.UT;
-    using WMSPDA.Entity;
     using WMSPDA.Models;
 
     public class StockController : ControllerBasePDA
@@ -27,7 +25,7 @@ namespace WMSPDA.Controllers
             ViewBag.UserNo = WmsWebUserInfo.GetCurrentUser().UserNo;
             int TotalCount = 0;
             Dapper_PDA_V_StockQuery dppmodel = new Dapper_PDA_V_StockQuery();
-            List<Dapper_PDA_V_StockQuery> list = dapperquery.GetStockQueryList(dppmodel, PageSize, 1,ref TotalCount).ToList();
+            List<Dapper_PDA_V_StockQuery> list = dapperquery.GetStockQueryList(dppmodel, PageSize, 1,out TotalCount).ToList();
             return View("StockSearch", list);
         }
 
@@ -40,7 +38,7 @@ namespace WMSPDA.Controllers
             dppmodel.CINVCODE = cinvcode;
             dppmodel.CPOSITIONCODE = postioncode;
             ViewBag.CurrendIndex = CurrendIndex;
-            List<Dapper_PDA_V_StockQuery> list = dapperquery.GetStockQueryList(dppmodel, PageSize, CurrendIndex, ref TotalCount).ToList();
+            List<Dapper_PDA_V_StockQuery> list = dapperquery.GetStockQueryList(dppmodel, PageSize, CurrendIndex, out TotalCount).ToList();
             return Json(list,JsonRequestBehavior.AllowGet);
         }
 
@@ -182,7 +180,7 @@ namespace WMSPDA.Controllers
             dppmodel.cinvcode = cinvcode;
             dppmodel.cpositioncode = postioncode;
             ViewBag.CurrendIndex = CurrendIndex;
-            List<Dapper_PDA_V_StockReset> list = dapperquery.GetStockResetList(dppmodel, PageSize, CurrendIndex, ref TotalCount).ToList();
+            List<Dapper_PDA_V_StockReset> list = dapperquery.GetStockResetList(dppmodel, PageSize, CurrendIndex, out TotalCount).ToList();
             return Json(list, JsonRequestBehavior.AllowGet);
         }
 
@@ -195,7 +193,7 @@ namespace WMSPDA.Controllers
             dppmodel.cinvcode = cinvcode;
             dppmodel.cpositioncode = postioncode;
             ViewBag.CurrendIndex = CurrendIndex;
-            List<Dapper_PDA_V_SNPDStockInfo> list = dapperquery.GetStockInfoList(dppmodel, PageSize, CurrendIndex, ref TotalCount).ToList();
+            List<Dapper_PDA_V_SNPDStockInfo> list = dapperquery.GetStockInfoList(dppmodel, PageSize, CurrendIndex, out TotalCount).ToList();
             return Json(list, JsonRequestBehavior.AllowGet);
         }
 

@@ -383,7 +383,7 @@ namespace WMSPDA.Controllers
             querymodel.cticketcode = cticket;
             querymodel.cerpcode = cerpcode;
             querymodel.dtype = dtype;
-            List<BASE_SERIAL_NUMBER> list = dapperquery.GetBaseSerialNOList(querymodel, PageSize, 1, ref totalRows).ToList();
+            List<BASE_SERIAL_NUMBER> list = dapperquery.GetBaseSerialNOList(querymodel, PageSize, 1, out totalRows).ToList();
             return View("SN/SerialNoScan", list);
         }
 
@@ -403,7 +403,7 @@ namespace WMSPDA.Controllers
             querymodel.cticketcode = cticket;
             querymodel.cerpcode = cerpcode;
             querymodel.dtype = dtype;
-            var list = dapperquery.GetBaseSerialNOList(querymodel, PageSize, CurrendIndex, ref totalRows).ToList();
+            var list = dapperquery.GetBaseSerialNOList(querymodel, PageSize, CurrendIndex, out totalRows).ToList();
             return Json(list, JsonRequestBehavior.AllowGet);
         }
 
@@ -530,7 +530,7 @@ namespace WMSPDA.Controllers
             ViewBag.UserNo = WmsWebUserInfo.GetCurrentUser().UserNo;
             int totalRows = 0;
             Dapper_V_InAssitList model = new Dapper_V_InAssitList();
-            List<Dapper_V_InAssitList> list = dapperquery.GetInAssitList(model, PageSize, 1, UserNo, ref totalRows).ToList();
+            List<Dapper_V_InAssitList> list = dapperquery.GetInAssitList(model, PageSize, 1, UserNo, out totalRows).ToList();
             return View("IN/InAssitList", list);
         }
 

@@ -11,12 +11,8 @@ using System.Dynamic;
 using Newtonsoft.Json;
 using System.ServiceModel.Channels;
 using log4net;
-using WMSPDA.Utility;
-using WMSPDA.Common.Web;
 using WMSPDA.Repositories;
 using System.Data.OleDb;
-using WMSPDA.BLL.SunAccept;
-using WMSPDA.BLL.SunAccept.Modus;
 
 namespace WMSPDA.Controllers
 {

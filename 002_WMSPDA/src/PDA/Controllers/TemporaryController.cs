@@ -7,7 +7,6 @@ using WMSPDA.App_Start;
 using WMSPDA.Business;
 using WMSPDA.Business.Base;
 using WMSPDA.Business.Base.Models;
-using WMSPDA.Business.DM;
 using WMSPDA.Business.SP;
 using WMSPDA.Business.SP.ProcedureModel;
 using WMSPDA.Common;

@@ -591,7 +591,7 @@ namespace WMSPDA.Controllers
             var dbdapper = new WMSPDA.Business.Base.Models.Dapper_PDA_V_InAssitDetails();
             dbdapper.asncticketcode = iacticketcode;
             dbdapper.cstatus = "2";
-            var catecodelist = dapperquery.GetInAssitDetails(dbdapper, PageSize, 1, userNo, ref DataCount).Select(x => x.cticketcode).Distinct().ToList();
+            var catecodelist = dapperquery.GetInAssitDetails(dbdapper, PageSize, 1, userNo, out DataCount).Select(x => x.cticketcode).Distinct().ToList();
             List<DropDownBO> datelist = new List<DropDownBO>();
             if (sysconfig != null && sysconfig.config_value == "1")
             {

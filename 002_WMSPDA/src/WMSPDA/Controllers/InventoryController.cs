@@ -616,7 +616,7 @@ namespace WMSPDA.Controllers
         [System.Web.Mvc.HttpGet]
         public ActionResult GetCinvCodeBySn(string cinvcode, string id)
         {
-            SPReturnInfos spResult = new SPReturnInfos();
+            SPReturnInfo spResult = new SPReturnInfo();
             spResult.Info = string.Empty;
             spResult.Status = string.Empty;
             try

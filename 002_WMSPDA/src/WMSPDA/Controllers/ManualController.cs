@@ -8,20 +8,14 @@ using log4net;
 using System.Web;
 using System.Web.Mvc;
 using WMSPDA.App_Start;
-using WMSPDA.Resources;
 using System;
 using System.Linq.Expressions;
-using WMSPDA.Common.Net;
 using WMSPDA.Business;
-using WMSPDA.Helpers;
 using WMSPDA.Business.SP;
-using WMSPDA.Model.Base;
-using WMSPDA.Model.PDAModel;
-using WMSPDA.Model.PDAModel.BO;
 
 namespace WMSPDA.Controllers
 {
-    public class SPReturnInfos
+    public class SPReturnInfo
     {
         /// <summary>
         /// 当前上架数量

@@ -10,12 +10,11 @@ using WMSPDA.Common;
 using Newtonsoft.Json.Converters;
 using Newtonsoft.Json;
 using WMSPDA.App_Start;
-using WMSPDA.Model.Common;
 
 
 namespace WMSPDA.Controllers
 {
-    public class PDAController : ControllerBasePDA
+    public partial class PDAController : ControllerBasePDA
     {
         #region IN
         #region 采购到货单扫描

@@ -658,7 +658,7 @@ namespace WMSPDA.Controllers
             DapperBaseQuery opDapperQuery = new DapperBaseQuery();
             D_OUTBILL opD_OUTBILL = new D_OUTBILL();
             opD_OUTBILL.palletcode = sn;
-            var list = opDapperQuery.GetOutBillList(opD_OUTBILL, PageSize, 1, ref tatol).ToList();
+            var list = opDapperQuery.GetOutBillList(opD_OUTBILL, PageSize, 1, out tatol).ToList();
 
             return Json(list, JsonRequestBehavior.AllowGet);
         }

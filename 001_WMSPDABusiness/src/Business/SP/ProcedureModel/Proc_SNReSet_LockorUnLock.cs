@@ -1,5 +1,4 @@
 using System.Data;
-using WMSPDA.Model.Request.SNReSet;
 
 namespace WMSPDA.Business.SP.ProcedureModel
 {

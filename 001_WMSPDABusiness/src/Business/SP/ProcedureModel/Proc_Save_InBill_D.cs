@@ -1,5 +1,4 @@
 using System.Data;
-using WMSPDA.Model.Request.In;
 
 namespace WMSPDA.Business.SP.ProcedureModel
 {

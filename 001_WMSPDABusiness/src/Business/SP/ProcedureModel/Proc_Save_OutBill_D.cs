@@ -1,5 +1,4 @@
 using System.Data;
-using WMSPDA.Model.Request.Outsourcing._1.COB;
 
 namespace WMSPDA.Business.SP.ProcedureModel
 {

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Web;
 using System.Web.Mvc;
 using WMSPDA.App_Start;
-using WMSPDA.Business.Interface;
 using WMSPDA.Business.Base;
 using WMSPDA.Model;
 using WMSPDA.Repositories;

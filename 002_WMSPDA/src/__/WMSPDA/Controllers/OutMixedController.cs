@@ -11,11 +11,9 @@ using WMSPDA.Model;
 using WMSPDA.Repositories;
 using System.Data.SqlClient;
 using WMSPDA.Models;
-using WMSPDA.Resource;
 using System.Web.UI.WebControls;
 using System.IO;
 using System.Data;
-using WMSPDA.Model.AutoEntity;
 
 namespace WMSPDA.Controllers
 {

@@ -15,7 +15,6 @@ using WMSPDA.Business.SP;
 using WMSPDA.Business.Base.Models;
 using WMSPDA.Repositories;
 using WMSPDA.Models;
-using WMSPDA.Data;
 using System.Data.Entity.SqlServer;
 using WMSPDA.App_Start;
 using WMSPDA.Common;

@@ -406,7 +406,7 @@ namespace WMSPDA.Controllers
             string Message = string.Empty;
             int returnvalue = -1;
 
-            new BaseQuery().Run_Fun_SNReSet_CheckSN(sn, cinvcode, "", 0, out returnvalue, out Message);
+            new BaseQuery().Run_Fun_SNReSet_CheckSN(sn, cinvcode, "", 0, ref returnvalue, ref Message);
             if (returnvalue == 0)
             {
                 DataTable dt = GetBarCodeInfoBySn(sn);

@@ -1,0 +1,59 @@
+using System;
+using System.Configuration;
+using System.Data;
+using System.Data.SqlClient;
+using System.Reflection;
+using System.Text;
+
+namespace WMSPDA.Business.SP.ProcedureModel
+{
+    /// <summary>
+    /// 存储过程基类：每个 [SqlType] 属性一个参数，执行后取回输出参数
+    /// </summary>
+    public class ProcedureBaseNew
+    {
+        public string ProcedureName { get; set; }
+
+        public void Execute()
+        {
+            StringBuilder messages = new StringBuilder();
+            using (SqlConnection conn = new SqlConnection(ConfigurationManager.ConnectionStrings["connstring"].ToString()))
+            using (SqlCommand cmd = new SqlCommand(ProcedureName, conn))
+            {
+                conn.InfoMessage += (sender, e) => messages.Append(e.Message);
+                cmd.CommandType = CommandType.StoredProcedure;
+                foreach (PropertyInfo property in GetType().GetProperties())
+                {
+                    SqlTypeAttribute type = property.GetCustomAttribute<SqlTypeAttribute>();
+                    if (type == null) continue;
+                    SqlParameter parameter = cmd.Parameters.Add("@" + type.ParamName, type.SqlType);
+                    parameter.Direction = type.ParamDirection;
+                    if (type.Size > 0) parameter.Size = type.Size;
+                    if (type.SqlType == SqlDbType.Decimal) { parameter.Precision = 18; parameter.Scale = 4; }
+                    if (type.ParamDirection != ParameterDirection.Output)
+                        parameter.Value = property.GetValue(this) ?? DBNull.Value;
+                }
+                SqlParameter returnValue = cmd.Parameters.Add("@RETURN_VALUE", SqlDbType.Int);
+                returnValue.Direction = ParameterDirection.ReturnValue;
+                conn.Open();
+                cmd.ExecuteNonQuery();
+                foreach (PropertyInfo property in GetType().GetProperties())
+                {
+                    SqlTypeAttribute type = property.GetCustomAttribute<SqlTypeAttribute>();
+                    if (type == null || type.ParamDirection == ParameterDirection.Input) continue;
+                    object value = cmd.Parameters["@" + type.ParamName].Value;
+                    if (value != null && value != DBNull.Value)
+                        property.SetValue(this, Convert.ChangeType(value, Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType));
+                }
+                Executed(returnValue.Value == DBNull.Value ? 0 : Convert.ToInt32(returnValue.Value), messages.ToString());
+            }
+        }
+
+        /// <summary>
+        /// 执行完成：返回值与过程输出的消息
+        /// </summary>
+        protected virtual void Executed(int returnValue, string message)
+        {
+        }
+    }
+}
