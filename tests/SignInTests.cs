@@ -8,11 +8,30 @@ namespace WMSPDA.Tests
         [Fact]
         public async Task SignInReachesTheMenuOfTheUsersModules()
         {
+            using var visitor = new Site();
+            Assert.Contains("name=\"Lang\" value=\"zh-cn\"", await visitor.Get("PDA/Login"));
             using var site = await Site.SignIn();
             Assert.Contains("GetJson/GetAccess", await site.Get("PDA/Main/admin"));
             var access = await site.Get("GetJson/GetAccess?UserNo=admin");
             Assert.Contains("success", access);
             Assert.Contains("/Inventory/LiKuList", access);
+        }
+
+        [Fact]
+        public async Task LoginPageOffersAChoiceOnlyWhenThereAreSeveralLanguages()
+        {
+            Db.Exec("insert into dbo.sys_language (id, lang_type, code, text) values ('test-en', 2, 'en-us', 'English')");
+            try
+            {
+                using var site = new Site();
+                var page = await site.Get("PDA/Login");
+                Assert.Contains("<option value=\"en-us\">English</option>", page);
+                Assert.Contains("<option value=\"zh-cn\">", page);
+            }
+            finally
+            {
+                Db.Exec("delete from dbo.sys_language where id = 'test-en'");
+            }
         }
 
         [Fact]
