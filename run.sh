@@ -3,6 +3,7 @@
 #   bash run.sh start   build and start PostgreSQL, the SQL Server and sign-in stand-ins and the site
 #   bash run.sh test    start, run the tests, stop; ends with "N passed, N failed"
 #   bash run.sh stop    stop what start started
+#   bash run.sh restart build and restart the site alone (the stand-ins keep running)
 set -euo pipefail
 ROOT="$(cd "$(dirname "$0")" && pwd)"
 WEB="$ROOT/002_WMSPDA/src"
@@ -68,6 +69,14 @@ start() {
   start_site
 }
 
+restart() {
+  build
+  [ -f "$RUN/fastcgi.pid" ] && kill "$(cat "$RUN/fastcgi.pid")" 2>/dev/null || true
+  [ -f "$RUN/nginx.pid" ] && nginx -c "$RUN/nginx.conf" -s stop 2>/dev/null || true
+  sleep 1
+  start_site
+}
+
 stop() {
   [ -f "$RUN/nginx.pid" ] && nginx -c "$RUN/nginx.conf" -s stop 2>/dev/null || true
   [ -f "$RUN/fastcgi.pid" ] && kill "$(cat "$RUN/fastcgi.pid")" 2>/dev/null || true
@@ -92,8 +101,9 @@ run_tests() {
 
 case "${1:-}" in
   start) start ;;
+  restart) restart ;;
   stop) stop ;;
   test) run_tests ;;
   build) install; build ;;
-  *) echo "usage: bash run.sh start|test|stop|build" >&2; exit 2 ;;
+  *) echo "usage: bash run.sh start|test|stop|restart|build" >&2; exit 2 ;;
 esac

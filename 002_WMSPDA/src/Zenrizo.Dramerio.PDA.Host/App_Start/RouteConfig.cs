@@ -15,7 +15,7 @@ namespace WMSPDA
             routes.MapRoute(
                 name: "LoginPage",
                 url: "{controller}/{action}/{UserNo}",
-                defaults: new { controller = "PDA", action = "Login", id = UrlParameter.Optional }
+                defaults: new { controller = "PDA", action = "Login", UserNo = UrlParameter.Optional }
                 );
             
             // 主菜单入库url路由
