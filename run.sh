@@ -26,6 +26,11 @@ build() {
   dotnet build "$WEB/WMSPDA.csproj" -v q -nologo
 }
 
+# Runs a command holding none of this shell's descriptors but stdio (a lock, a caller's pipe).
+closed() {
+  ( for fd in $(ls /proc/$BASHPID/fd); do [ "$fd" -gt 2 ] && eval "exec $fd>&-"; done; exec "$@" )
+}
+
 start_site() {
   mkdir -p "$RUN"
   rm -rf /tmp/root-temp-aspnet-0
@@ -50,8 +55,8 @@ http {
   }
 }
 CONF
-  (cd "$WEB" && nohup fastcgi-mono-server4 /applications=/:"$WEB" /socket=tcp:127.0.0.1:$FCGI_PORT > "$RUN/fastcgi.log" 2>&1 & echo $! > "$RUN/fastcgi.pid")
-  nginx -c "$RUN/nginx.conf"
+  (cd "$WEB" && closed nohup fastcgi-mono-server4 /applications=/:"$WEB" /socket=tcp:127.0.0.1:$FCGI_PORT > "$RUN/fastcgi.log" 2>&1 < /dev/null & echo $! > "$RUN/fastcgi.pid")
+  closed nginx -c "$RUN/nginx.conf" < /dev/null
   for _ in $(seq 1 120); do
     if curl -s -o /dev/null -m 60 "http://127.0.0.1:$PORT/GetJson/ShowExpireMsg"; then
       echo "WMS PDA on http://127.0.0.1:$PORT/PDA/Login"; return 0

@@ -26,6 +26,12 @@ namespace WMSPDA.Tests
             return await response.Content.ReadAsStringAsync();
         }
 
+        public async Task<string> Post(string path, HttpContent form)
+        {
+            var response = await client.PostAsync(path, form);
+            return await response.Content.ReadAsStringAsync();
+        }
+
         public Task<HttpResponseMessage> GetResponse(string path) => client.GetAsync(path);
 
         public static async Task<Site> SignIn(string user = "admin", string password = "admin")

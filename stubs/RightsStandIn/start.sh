@@ -15,7 +15,8 @@ if [ ! -f "$DLL" ] || [ -n "$(find "$DIR" -maxdepth 1 \( -name '*.cs' -o -name '
   dotnet build "$DIR/RightsStandIn.csproj" -c Release -v q -nologo >&2
 fi
 mkdir -p "$DIR/bin"
-nohup dotnet "$DLL" --port "$PORT" --users "$USERS" >"$LOG" 2>&1 &
+(for fd in $(ls /proc/$BASHPID/fd); do [ "$fd" -gt 2 ] && eval "exec $fd>&-"; done
+ exec nohup dotnet "$DLL" --port "$PORT" --users "$USERS" >"$LOG" 2>&1 </dev/null) &
 echo $! >"$PIDF"
 for _ in $(seq 1 150); do
   if (exec 3<>"/dev/tcp/127.0.0.1/$PORT") 2>/dev/null; then

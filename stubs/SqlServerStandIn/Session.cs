@@ -621,13 +621,13 @@ namespace SqlServerStandIn
         bool Procedure(TdsWriter w, string name, List<RpcParam> ps)
         {
             var binder = new Binder(null);
-            var args = ps.Select(p => (name: p.Name.TrimStart('@'), expr: binder.Value(p.Value))).ToList();
+            var args = ps.Select(p => (name: p.Name.TrimStart('@').TrimEnd(), expr: binder.Value(p.Value))).ToList();   // SQL Server ignores trailing blanks in names
             var (status, outs) = CallProc(w, name, args, binder);
             w.U8(Tds.ReturnStatus); w.I32(status);
             for (int i = 0; i < ps.Count; i++)
             {
                 if (!ps[i].Output) continue;
-                object v = outs.TryGetValue(ps[i].Name.TrimStart('@').ToLowerInvariant(), out var o) ? o : ps[i].Value;
+                object v = outs.TryGetValue(ps[i].Name.TrimStart('@').TrimEnd().ToLowerInvariant(), out var o) ? o : ps[i].Value;
                 w.ReturnValue(i, ps[i].Name, ps[i].Type, v);
             }
             return true;

@@ -169,6 +169,8 @@ namespace SqlServerStandIn
         public void ReturnValue(int ordinal, string name, TdsCol type, object value)
         {
             U8(Tds.ReturnValue); U16(ordinal); BVarChar(name); U8(1); I32(0); U16(0x0009);
+            // a varchar output goes back as nvarchar: Latin-1 cannot carry the procedures' (Chinese) messages
+            if (type.Type == Tds.BigVarChar || type.Type == Tds.BigChar) type = TdsCol.NVarChar(type.Len == 0xFFFF ? 0 : type.Len);
             type.WriteTypeInfo(this); type.WriteValue(this, value);
         }
     }

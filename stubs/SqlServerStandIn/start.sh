@@ -43,7 +43,9 @@ if [ -f "$run/standin.pid" ] && kill -0 "$(cat "$run/standin.pid")" 2>/dev/null;
   "$here/stop.sh"
 fi
 if up; then echo "port $port is taken by another program" >&2; exit 1; fi
-STANDIN_PORT="$port" setsid nohup dotnet "$dll" >"$run/standin.log" 2>&1 </dev/null &
+# started holding none of this shell's descriptors but stdio (a caller's lock or pipe)
+(for fd in $(ls /proc/$BASHPID/fd); do [ "$fd" -gt 2 ] && eval "exec $fd>&-"; done
+ STANDIN_PORT="$port" exec setsid nohup dotnet "$dll" >"$run/standin.log" 2>&1 </dev/null) &
 echo $! >"$run/standin.pid"
 for _ in $(seq 1 100); do
   up && { echo "SQL Server stand-in on 127.0.0.1:$port (pid $(cat "$run/standin.pid"), log $run/standin.log)"; exit 0; }

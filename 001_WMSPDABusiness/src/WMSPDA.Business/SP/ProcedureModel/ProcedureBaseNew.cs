@@ -20,7 +20,7 @@ namespace WMSPDA.Business.SP.ProcedureModel
             using (SqlConnection conn = new SqlConnection(ConfigurationManager.ConnectionStrings["connstring"].ToString()))
             using (SqlCommand cmd = new SqlCommand(ProcedureName, conn))
             {
-                conn.InfoMessage += (sender, e) => messages.Append(e.Message);
+                conn.InfoMessage += (sender, e) => { foreach (SqlError error in e.Errors) messages.Append(error.Message); };
                 cmd.CommandType = CommandType.StoredProcedure;
                 foreach (PropertyInfo property in GetType().GetProperties())
                 {

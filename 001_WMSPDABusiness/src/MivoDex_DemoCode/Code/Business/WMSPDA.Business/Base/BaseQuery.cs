@@ -240,7 +240,7 @@ namespace WMSPDA.Business.Base
 
             var obj = from p in assitRepository.Get()
                       join d in assitDRepository.Get() on p.id equals d.id
-                      where d.ids == ids && d.cinvcode == cinvcode
+                      where d.ids == ids && d.cinvcode != cinvcode
                       select d.id;
 
             if (!string.IsNullOrEmpty(obj.FirstOrDefault()) && obj.FirstOrDefault().Length > 0)
