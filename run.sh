@@ -58,7 +58,7 @@ CONF
   (cd "$WEB" && closed nohup fastcgi-mono-server4 /applications=/:"$WEB" /socket=tcp:127.0.0.1:$FCGI_PORT > "$RUN/fastcgi.log" 2>&1 < /dev/null & echo $! > "$RUN/fastcgi.pid")
   closed nginx -c "$RUN/nginx.conf" < /dev/null
   for _ in $(seq 1 120); do
-    if curl -s -o /dev/null -m 60 "http://127.0.0.1:$PORT/GetJson/ShowExpireMsg"; then
+    if curl -sf -o /dev/null -m 120 "http://127.0.0.1:$PORT/PDA/Login"; then
       echo "WMS PDA on http://127.0.0.1:$PORT/PDA/Login"; return 0
     fi
     sleep 1
