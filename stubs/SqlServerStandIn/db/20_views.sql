@@ -938,9 +938,9 @@ with g as (
            (case when m.otype ~ '^[0-9]+(\.[0-9]+)?$' then m.otype::numeric(18,0) else 0 end)::numeric(18,0) as otype,
            max(m.otype) as otypecode,
            sum(coalesce(d.qty, 0)) as sumqty,
-           sum(case when d.cstatus = '2' then d.qty else 0 end) as ymixedqty,
-           sum(case when coalesce(d.cstatus, '0') in ('0', '1') then d.qty else 0 end) as kmixedqty,
-           sum(case when m.cstatus = '2' and coalesce(d.cstatus, '0') <> '2' then d.qty else 0 end) as kjfqty
+           sum(case when d.cstatus = '2' then coalesce(d.qty, 0) else 0 end) as ymixedqty,
+           sum(case when coalesce(d.cstatus, '0') in ('0', '1') then coalesce(d.qty, 0) else 0 end) as kmixedqty,
+           sum(case when m.cstatus = '2' and coalesce(d.cstatus, '0') <> '2' then coalesce(d.qty, 0) else 0 end) as kjfqty
     from dbo.outmixed m
     left join dbo.outmixed_d d on d.id = m.id
     group by coalesce(m.erpcode, ''),
