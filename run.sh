@@ -26,9 +26,11 @@ build() {
   dotnet build "$WEB/WMSPDA.csproj" -v q -nologo
 }
 
-# Runs a command holding none of this shell's descriptors but stdio (a lock, a caller's pipe).
+# Becomes a command holding none of this shell's descriptors but stdio (a lock, a caller's pipe):
+# call it in a subshell or as a background job.
 closed() {
-  ( for fd in $(ls /proc/$BASHPID/fd); do [ "$fd" -gt 2 ] && eval "exec $fd>&-"; done; exec "$@" )
+  for fd in $(ls /proc/$BASHPID/fd); do [ "$fd" -gt 2 ] && eval "exec $fd>&-"; done
+  exec "$@"
 }
 
 start_site() {
@@ -56,7 +58,7 @@ http {
 }
 CONF
   (cd "$WEB" && closed nohup fastcgi-mono-server4 /applications=/:"$WEB" /socket=tcp:127.0.0.1:$FCGI_PORT > "$RUN/fastcgi.log" 2>&1 < /dev/null & echo $! > "$RUN/fastcgi.pid")
-  closed nginx -c "$RUN/nginx.conf" < /dev/null
+  (closed nginx -c "$RUN/nginx.conf" < /dev/null)
   for _ in $(seq 1 120); do
     if curl -sf -o /dev/null -m 120 "http://127.0.0.1:$PORT/PDA/Login"; then
       echo "WMS PDA on http://127.0.0.1:$PORT/PDA/Login"; return 0

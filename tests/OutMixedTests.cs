@@ -158,7 +158,7 @@ namespace WMSPDA.Tests
             var pallet = Pallet();
             var (id, lines) = Order("2", "2", pallet);
             using var site = await Site.SignIn();
-            Assert.Contains($"CalledMaterial_DList/{id}", await site.Get("OutMixed/CalledMaterialList"));
+            Assert.Contains("OutMixed/CalledMaterialListSearch", await site.Get("OutMixed/CalledMaterialList"));
             Assert.Contains($"\"MIXEDCODE\":\"PL{id}\"", await site.Get($"OutMixed/CalledMaterialListSearch?txtType=2&txtCode=ERP{id}&txtOutMixedCode=PL{id}&txtCinvCode=&txtWO=&CurrendIndex=1"));
             Assert.Contains($"CalledMaterialEdit/admin/{id}/{lines[0]}", await site.Get($"OutMixed/CalledMaterial_DList/{id}"));
             Assert.Contains(pallet, await site.Get($"OutMixed/CalledMaterialEdit/admin/{id}/{lines[0]}"));

@@ -62,7 +62,7 @@ namespace SqlServerStandIn
             {
                 foreach (var m in _queue.GetConsumingEnumerable()) Handle(m);
             }
-            catch (Exception e) when (e is IOException || e is SocketException || e is ObjectDisposedException) { }
+            catch (Exception e) when (e is IOException || e is SocketException || e is ObjectDisposedException) { Program.Log("session " + _spid + " closed: " + e.Message); }
             catch (Exception e) { Program.Log("session " + _spid + " ended: " + e); }
             finally
             {
@@ -84,7 +84,7 @@ namespace SqlServerStandIn
                     _queue.Add(m);
                 }
             }
-            catch (Exception) { }
+            catch (Exception e) { Program.Log("session " + _spid + " read ended: " + e.Message); }
             _cancel = true;
             lock (_runLock) { try { _running?.Cancel(); } catch { } }
             _queue.CompleteAdding();
