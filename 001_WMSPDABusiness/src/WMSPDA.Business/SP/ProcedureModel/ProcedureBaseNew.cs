@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Configuration;
 using System.Data;
 using System.Data.SqlClient;
@@ -22,6 +23,7 @@ namespace WMSPDA.Business.SP.ProcedureModel
             {
                 conn.InfoMessage += (sender, e) => { foreach (SqlError error in e.Errors) messages.Append(error.Message); };
                 cmd.CommandType = CommandType.StoredProcedure;
+                List<KeyValuePair<PropertyInfo, SqlParameter>> outputs = new List<KeyValuePair<PropertyInfo, SqlParameter>>();
                 foreach (PropertyInfo property in GetType().GetProperties())
                 {
                     SqlTypeAttribute type = property.GetCustomAttribute<SqlTypeAttribute>();
@@ -32,18 +34,19 @@ namespace WMSPDA.Business.SP.ProcedureModel
                     if (type.SqlType == SqlDbType.Decimal) { parameter.Precision = 18; parameter.Scale = 4; }
                     if (type.ParamDirection != ParameterDirection.Output)
                         parameter.Value = property.GetValue(this) ?? DBNull.Value;
+                    if (type.ParamDirection != ParameterDirection.Input)
+                        outputs.Add(new KeyValuePair<PropertyInfo, SqlParameter>(property, parameter));
                 }
                 SqlParameter returnValue = cmd.Parameters.Add("@RETURN_VALUE", SqlDbType.Int);
                 returnValue.Direction = ParameterDirection.ReturnValue;
                 conn.Open();
                 cmd.ExecuteNonQuery();
-                foreach (PropertyInfo property in GetType().GetProperties())
+                foreach (KeyValuePair<PropertyInfo, SqlParameter> output in outputs)
                 {
-                    SqlTypeAttribute type = property.GetCustomAttribute<SqlTypeAttribute>();
-                    if (type == null || type.ParamDirection == ParameterDirection.Input) continue;
-                    object value = cmd.Parameters["@" + type.ParamName].Value;
+                    object value = output.Value.Value;
+                    Type propertyType = output.Key.PropertyType;
                     if (value != null && value != DBNull.Value)
-                        property.SetValue(this, Convert.ChangeType(value, Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType));
+                        output.Key.SetValue(this, Convert.ChangeType(value, Nullable.GetUnderlyingType(propertyType) ?? propertyType));
                 }
                 Executed(returnValue.Value == DBNull.Value ? 0 : Convert.ToInt32(returnValue.Value), messages.ToString());
             }
