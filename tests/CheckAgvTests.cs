@@ -32,7 +32,7 @@ namespace WMSPDA.Tests
             Assert.Contains($"\"cinvcode\":\"{p.part}\",\"cinvname\":null,\"datecode\":\"240501\",\"rulecode\":\"STOCK\",\"ReturnValue\":\"0\",\"ErrorMsg\":\"\",\"Quantity\":5",
                 await site.Get($"CheckData/CheckSNAndGetInfo?sn={p.sn}"));
             Assert.Contains($"\"cinvcode\":\"{p.part}\",\"cinvname\":null,\"datecode\":\"240601\",\"rulecode\":\"LABEL\",\"ReturnValue\":\"0\",\"ErrorMsg\":\"\",\"Quantity\":8",
-                await site.Get($"CheckData/CheckSNAndGetInfo?sn={p.part}*240601*8"));
+                await site.Get($"CheckData/CheckSNAndGetInfo?sn={p.part}%2B8%2B240601"));
             Assert.Contains($"\"datecode\":\"{DateTime.Now:yyMMdd}\"", await site.Get("CheckData/CheckSNAndGetInfo?sn="));
             Assert.Contains("\"ReturnValue\":\"1\",\"ErrorMsg\":\"条码[NOSUCH]解析不到物料\"", await site.Get("CheckData/CheckSNAndGetInfo?sn=NOSUCH"));
             Assert.Contains($"\"ReturnValue\":\"1\",\"ErrorMsg\":\"料号{chinese.part}包含中文字符\"", await site.Get($"CheckData/CheckSNAndGetInfo?sn={chinese.sn}"));
@@ -62,7 +62,7 @@ namespace WMSPDA.Tests
             Db.Exec($"insert into dbo.temp_stock_snreset (ids, id, cinvcode, sncode, sn_qty, flag) values ('{p.sn}', 'G{p.sn}', '{p.part}', 'S{p.sn}', 1, 0)");
             using var site = await Site.SignIn();
             Assert.Contains($"\"cinvcode\":\"{p.part}\",\"cinvname\":null,\"datecode\":\"240601\",\"rulecode\":\"LABEL\",\"ReturnValue\":\"0\"",
-                await site.Get($"CheckData/CheckPanSN?sn={p.part}*240601*3&cinvcode={p.part}&strLX="));
+                await site.Get($"CheckData/CheckPanSN?sn={p.part}%2B3%2B240601&cinvcode={p.part}&strLX="));
             Assert.Contains("\"ErrorMsg\":\"SN不能为空\"", await site.Get($"CheckData/CheckPanSN?sn=&cinvcode={p.part}&strLX="));
             Assert.Contains($"SN[S{p.sn}]已扫描", await site.Get($"CheckData/CheckPanSN?sn=S{p.sn}&cinvcode={p.part}&strLX="));
             Assert.Contains($"的料号[{other.part}]与料号[{p.part}]不一致", await site.Get($"CheckData/CheckPanSN?sn={other.sn}&cinvcode={p.part}&strLX="));
@@ -139,9 +139,9 @@ namespace WMSPDA.Tests
         {
             var t = AgvTask();
             using var agv = new HttpClient { BaseAddress = new Uri(Site.Url) };
-            Assert.Contains("叫车成功", await Post(agv, "agvCallback_old", Form(("reqCode", "R" + t), ("reqtime", "2024-05-01 10:00:00"), ("method", "end"), ("taskcode", t), ("tokencode", "TK"))));
+            Assert.Contains("叫车成功", await Post(agv, "agvCallback_old", Form(("reqCode", "R" + t), ("method", "end"), ("taskcode", t), ("tokencode", "TK"))));
             Assert.Equal("end|7", Q($"select a.status || '|' || c.cmdsts from dbo.cmd_agvtask a join dbo.cmd_mst c on c.cticketcode = a.cticketcode where a.taskcode = '{t}'"));
-            Assert.Equal("TK", Q($"select tokencode from dbo.wcsagvcallbacknotice where reqcode = 'R{t}'"));
+            Assert.Equal("TK|1900-01-01 00:00:00", Q($"select tokencode || '|' || to_char(reqtime, 'YYYY-MM-DD HH24:MI:SS') from dbo.wcsagvcallbacknotice where reqcode = 'R{t}'"));
             Assert.Contains("叫车失败", await Post(agv, "agvCallback_old", Form(("reqCode", "NO" + t), ("reqtime", "2024-05-01 10:00:00"), ("method", "start"))));
         }
     }

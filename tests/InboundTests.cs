@@ -87,7 +87,9 @@ namespace WMSPDA.Tests
             Db.Exec($@"insert into dbo.temp_inbill_d (ids, id, cdefine2, cstatus, cinvcode, iquantity, inassit_ids, cpositioncode)
                 values ('S{a}', 'InAsn{a}', 'InAsn{a}', '0', 'P1{a}', 3, 'GL1{a}', 'POS{a}')");
             using var site = await Site.SignIn();
-            Assert.Contains("PDA/InAssitListSearch", await site.Get("PDA/InAssitList?UserNo=admin"));
+            var page = await site.Get("PDA/InAssitList/admin");
+            Assert.Contains("PDA/InAssitListSearch", page);
+            Assert.Contains($"InAsn{a}", page);
             Assert.Contains($"\"casnid\":\"InAsn{a}\"", await site.Get($"PDA/InAssitListSearch?itype=T{a}&cerpcode=E{a}&cinvcode=P1{a}&CurrendIndex=1"));
             Assert.Contains($"<td>S{a}</td>", await site.Get($"PDA/InAssitDetail?iacticketcode=InAsn{a}"));
             Assert.Contains("\"YJNUM\":3", await site.Get($"PDA/InAsnDetailSearch?iacticketcode=InAsn{a}&CurrendIndex=1"));

@@ -108,6 +108,8 @@ namespace WMSPDA.Tests
             Db.Exec($"update dbo.stock_current_sn set qty = 5 where ids = 'SN{a}'");
             using var site = await Site.SignIn();
             Assert.Contains("库存数量不足", await site.Get($"OutAssit/OutBillAllDeliver?id={bill}"));
+            Db.Exec($"update dbo.temp_outbill_d set cstatus = '0' where ids = 'T{a}'");
+            Assert.Contains($"出库单[CB{a}]没有拣货记录，不能发货！", await site.Get($"OutAssit/OutBillAllDeliver?id={bill}"));
             Assert.Equal(0L, Db.Scalar($"select count(*) from dbo.out_handover where outbill_d_id = 'BL{a}'"));
         }
 

@@ -39,7 +39,7 @@ namespace WMSPDA.Tests
         static string Scalar(string sql) => (string)Db.Scalar(sql);
 
         [Fact]
-        public async Task AnErpCodeCreatesItsOrderThenFindsIt()
+        public async Task AnErpCodeCreatesItsOrderOnlyOnce()
         {
             var erp = Db.NewCode("ME");
             Db.Exec($@"insert into dbo.outasn (id, cticketcode, cerpcode, itype, cso, sec_cinvcode) values ('{erp}', 'OA{erp}', '{erp}', '1', 'SO{erp}', 'FG{erp}');
@@ -55,7 +55,7 @@ namespace WMSPDA.Tests
             Assert.Contains("\"flag_name\":\"新建\"", list);
             Assert.Contains("\"IQTY\":2", list);
             Assert.Contains(erp, await site.Get("OutMixed/OutMixedList"));
-            Assert.Contains("已存在", await site.Get($"OutMixed/CheckErpCode?erpCode={erp}"));
+            Assert.Contains("已存在\",\"Status\":\"1\"", await site.Get($"OutMixed/CheckErpCode?erpCode={erp}"));
             Assert.Equal(1L, Db.Scalar($"select count(*) from dbo.outmixed where erpcode = '{erp}'"));
             Assert.Contains("{\"text\":\"配料中\",\"value\":\"1\"}", await site.Get("OutMixed/GetAllCstatus?flagType=OUTMIXED"));
             Assert.Contains(end, await site.Get("OutMixed/GetAllEndSite?flagType="));
@@ -118,20 +118,24 @@ namespace WMSPDA.Tests
         }
 
         [Fact]
-        public async Task AMoveSendsTheChosenLineToTheEndSite()
+        public async Task AMoveSendsTheChosenLinesToTheEndSite()
         {
             var pallet = Pallet();
-            var (id, lines) = Order("1", "0", pallet);
+            Db.Exec($"insert into dbo.stock_current (id, cpositioncode, cinvcode, cinvname, iqty, palletcode) values ('{pallet}2', 'POS{pallet}', 'INV{pallet}2', '物料', 3, '{pallet}')");
+            var (id, _) = Order("1", "0");
             var line = EndSite("4");
             using var site = await Site.SignIn();
+            Assert.Contains("保存成功", await site.Get($"OutMixed/OutMixedDetailSave?palletCode={pallet}&agvSite={EndSite("2")}&mixedID={id}"));
+            var lines = new[] { Scalar($"select min(ids) from dbo.outmixed_d where id = '{id}'") };
             Assert.Contains(pallet, await site.Get($"OutMixed/OutMixedMoveTheCinvcode/admin/{id}/{lines[0]}"));
             Assert.Contains(line, await site.Get("OutMixed/GetAllEndLineSite?flagType="));
-            var move = $"OutMixed/MoveCinvcodeToDestination?id={id}&ids={lines[0]}:&pVal=0";
+            var move = $"OutMixed/MoveCinvcodeToDestination?id={id}&ids={Scalar($"select string_agg(ids, ':') || ':' from dbo.outmixed_d where id = '{id}'")}&pVal=0";
             Assert.Contains("移料成功", await site.Get($"{move}&endSite={line}"));
             var moved = await site.Get($"OutMixed/OutMixedMoveTopRefresh?mixedID={id}&ids={lines[0]}&CurrendIndex=1");
             Assert.Contains("\"outmixed_dCstatusName\":\"正在移料\"", moved);
             Assert.Contains($"\"AGVSite\":\"{line}\"", moved);
-            Assert.Equal($"PL{id}|POS{pallet}|{line}|0", Scalar($"select cticketcode || '|' || sourcecode || '|' || endsiteid || '|' || cmdsts from dbo.cmd_mst where packageno = '{pallet}'"));
+            Assert.Equal("5", Scalar($"select string_agg(distinct cstatus, ',') from dbo.outmixed_d where id = '{id}'"));
+            Assert.Equal($"PL{id}|POS{pallet}|{line}|0", Scalar($"select string_agg(cticketcode || '|' || sourcecode || '|' || endsiteid || '|' || cmdsts, ',') from dbo.cmd_mst where packageno = '{pallet}'"));
             Assert.Contains("正在移料!", await site.Get($"{move}&endSite={line}"));
             Assert.Contains("此明细正在移料，不能删除!", await site.Get("OutMixed/DeleteOutMixed_D?ids=" + lines[0]));
             Assert.Contains("此配料单含有正在移料的明细，无法配料完成！", await site.Get($"OutMixed/OutMixedSubmit?id={id}"));

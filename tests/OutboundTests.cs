@@ -68,8 +68,9 @@ namespace WMSPDA.Tests
             Assert.Contains($"\"cinvcode\":\"{part}\"", info);
             Assert.Contains("\"totalqty\":\"8\"", info);
             Assert.Contains("\"Status\":\"0\"", await site.Get($"Out/OutPickSave?id={bill}&strSN={sn}&vCinvcode={part}&vQty=5"));
-            Assert.Contains($"\"cinvcode\":\"{part}\"", await site.Get($"Out/OutBillLPickSearch?id={bill}&CurrendIndex=1"));
+            Assert.Contains($"\"cinvcode\":\"{part}\",\"cinvbarcode\":\"{sn}\",\"palletcode\":\"P{sn}\",\"cpositioncode\":\"POS{sn}\",\"iquantity\":5", await site.Get($"Out/OutBillLPickSearch?id={bill}&CurrendIndex=1"));
             Assert.Contains("\"Status\":\"0\"", await site.Get($"Out/OutPickSubmit?id={bill}"));
+            Assert.Contains($"\"cinvcode\":\"{part}\",\"iquantity\":5.0000,\"line_qty\":5", await site.Get($"Out/OutBillLPickSearch2?id={bill}&CurrendIndex=1"));
             Assert.Equal("[]", await site.Get($"Out/OutBillListSearch?txtCticketCode=C{bill}&CurrendIndex=1"));
             Assert.Equal("2", Db.Scalar($"select cstatus from dbo.outbill where id = '{bill}'"));
             Assert.Equal(3m, Db.Scalar($"select iqty from dbo.stock_current where id = 'S{sn}'"));

@@ -58,6 +58,7 @@ namespace WMSPDA.Tests
             var scanned = await site.Get($"Temporary/TemporaryInEditSearch?id={n.Id}");
             Assert.Contains($"\"PalletCode\":\"{pallet}\"", scanned);
             Assert.Contains("\"qty\":1.0000", scanned);
+            Assert.Contains($"\"cinvcode\":\"{p.Part}\",\"iquantity\":1.0000,\"cpositioncode\":\"{p.T}\"", scanned);
             var one = (string)Db.Scalar($"select ids from dbo.temp_inbill_d where id = '{n.Code}' and iquantity = 1");
             Assert.Equal(("0", "删除成功！"), await Call(site, $"Temporary/DeleteTemporaryIn?ids={one}"));
 
@@ -101,12 +102,16 @@ namespace WMSPDA.Tests
             var save = $"Temporary/TemporaryOutSave?id={n.Id}&vCpositioncode={p.T}&palletcode={pallet}&vCinvcode={p.Part}&vQty=";
             Assert.Equal(("0", ""), await Call(site, save + "6"));
             Assert.Equal(("0", ""), await Call(site, save + "1"));
-            Assert.Contains("\"qty\":1.0000", await site.Get($"Temporary/TemporaryOutEditSearch?id={n.Id}"));
+            var scanned = await site.Get($"Temporary/TemporaryOutEditSearch?id={n.Id}");
+            Assert.Contains("\"qty\":1.0000", scanned);
+            Assert.Contains($"\"cinvcode\":\"{p.Part}\",\"iquantity\":1.0000,\"cpositioncode\":\"{p.T}\",\"palletcode\":\"{pallet}\"", scanned);
             var one = (string)Db.Scalar($"select ids from dbo.temp_outbill_d where id = '{n.Code}' and iquantity = 1");
             Assert.Equal(("0", "删除成功！"), await Call(site, $"Temporary/DeleteTemporaryOut?ids={one}"));
 
+            Db.Exec($"insert into dbo.stock_current (id, cpositioncode, cinvcode, iqty) values ('E{pallet}', '{p.N}', '{p.Part}', 0)");
             Assert.Equal(("0", ""), await Call(site, $"Temporary/TemporaryOutSubmit?id={n.Id}"));
             Assert.Equal(1m, OnPallet(pallet));
+            Assert.Equal(1L, Db.Scalar($"select count(*) from dbo.stock_current where id = 'E{pallet}'"));
             Assert.Equal("[]", await site.Get($"Temporary/TemporaryOutListSearch?txtType=&txtCode={n.Erp}&txtCticketCode=&CurrendIndex=1"));
         }
 

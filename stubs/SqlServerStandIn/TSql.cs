@@ -440,6 +440,8 @@ namespace SqlServerStandIn
                         var a = TSql.Args(T, o + 1, c);
                         if (a.Count < 2) return -1;
                         string type = PgType(a[0].s, a[0].e), expr = Rewrite(a[1].s, a[1].e);
+                        // SQL Server reads an empty string as 1900-01-01 00:00:00
+                        if ((type == "timestamp" || type == "date") && a[1].e == a[1].s + 1 && T[a[1].s].Kind == K.Str && T[a[1].s].Text.Trim() == "") expr = "'1900-01-01'";
                         int style = a.Count > 2 && T[a[2].s].Kind == K.Num ? int.Parse(T[a[2].s].Text, CultureInfo.InvariantCulture) : 0;
                         string fmt = StyleFormat(style);
                         bool toText = type.StartsWith("varchar") || type.StartsWith("char") || type == "text";

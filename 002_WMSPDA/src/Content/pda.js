@@ -1,5 +1,6 @@
 // WMS PDA pages: a form of class "pda" sends its inputs to its action and shows the answer:
 // a list as a table, anything else as text. data-ok="url" opens that url (plus the UserNo input) when the answer is OK.
+// Links in the answer of a form with a UserNo input (the menu) carry it as their last segment, as data-ok does.
 document.addEventListener('submit', function (e) {
     var form = e.target;
     if (!form.classList.contains('pda')) return;
@@ -18,6 +19,7 @@ function send(form) {
     request.then(function (r) { return r.text(); }).then(function (text) {
         if (text === 'OK' && form.dataset.ok) { location.href = form.dataset.ok + encodeURIComponent(form.elements.UserNo.value); return; }
         show(form.querySelector('.answer') || document.getElementById('answer'), text);
+        if (form.elements.UserNo) form.querySelectorAll('a').forEach(function (a) { a.href = a.getAttribute('href') + '/' + encodeURIComponent(form.elements.UserNo.value); });
     });
 }
 function show(out, text) {

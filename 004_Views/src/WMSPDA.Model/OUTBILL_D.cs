@@ -12,5 +12,9 @@ namespace WMSPDA.Model
         public string id { get; set; }
         /// <summary>物料编码</summary>
         public string cinvcode { get; set; }
+        /// <summary>应发数量</summary>
+        public decimal iquantity { get; set; }
+        /// <summary>已拣数量</summary>
+        public Nullable<decimal> line_qty { get; set; }
     }
 }

@@ -16,6 +16,14 @@ namespace WMSPDA.Model
         public string cstatus { get; set; }
         /// <summary>是否暂存</summary>
         public string IsTemporary { get; set; }
+        /// <summary>物料编码</summary>
+        public string cinvcode { get; set; }
+        /// <summary>数量</summary>
+        public decimal iquantity { get; set; }
+        /// <summary>库位</summary>
+        public string cpositioncode { get; set; }
+        /// <summary>栈板号</summary>
+        public string palletcode { get; set; }
         /// <summary>出库时间</summary>
         public Nullable<DateTime> doutdate { get; set; }
     }

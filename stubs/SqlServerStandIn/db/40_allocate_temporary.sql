@@ -717,6 +717,8 @@ begin
                 exit when v_left <= 0;
                 v_take := least(r.iqty, v_left);
                 update dbo.stock_current set iqty = iqty - v_take, lastupdatetime = localtimestamp where id = r.id;
+                delete from dbo.stock_current_sn sn using dbo.stock_current sc where sn.stock_id = sc.id and sc.id = r.id and sc.iqty <= 0;
+                delete from dbo.stock_current sc where sc.id = r.id and sc.iqty <= 0;
                 v_left := v_left - v_take;
             end loop;
             if v_left > 0 then
@@ -728,8 +730,6 @@ begin
     exception when sqlstate 'WMS01' then
         p_infotext := sqlerrm; return;
     end;
-    delete from dbo.stock_current_sn sn using dbo.stock_current sc where sn.stock_id = sc.id and sc.iqty <= 0;
-    delete from dbo.stock_current sc where sc.iqty <= 0;
     update dbo.outasn_d set cstatus = '2' where id = a.id;
     update dbo.outasn set cstatus = '2' where id = a.id;
     p_infotext := '';

@@ -535,7 +535,8 @@ end $$;
 
 -- ---------------------------------------------------------------------------------------------
 -- Delivery (OutAssitController.OutBillAllDeliver): hands over what is open on each line of the bill
--- and debits the stock of its SNs not yet taken out. P_AllocateNo '0', or the message.
+-- and debits the stock of its SNs not yet taken out. A bill with nothing picked (no temp_outbill_d
+-- row '1', no line_qty) is refused. P_AllocateNo '0', or the message.
 -- ---------------------------------------------------------------------------------------------
 drop function if exists dbo.proc_oubilldeliverdebit_d(varchar, varchar);
 create function dbo.proc_oubilldeliverdebit_d(p_inasn_id varchar, p_userno varchar, out p_allocateno varchar)
@@ -551,6 +552,10 @@ begin
     end if;
     if not exists (select 1 from dbo.v_pda_outbill_items v where v.id = b.id and v.ccjfsl > 0) then
         p_allocateno := '出库单[' || b.cticketcode || ']没有待发货的明细！'; return;
+    end if;
+    if not exists (select 1 from dbo.temp_outbill_d t where t.outbillcticketcode = b.cticketcode and t.cstatus = '1')
+       and not exists (select 1 from dbo.outbill_d d where d.id = b.id and coalesce(d.line_qty, 0) > 0) then
+        p_allocateno := '出库单[' || b.cticketcode || ']没有拣货记录，不能发货！'; return;
     end if;
     for r in select t.cinvbarcode, t.cinvcode, sum(t.iquantity) as qty,
                     (select coalesce(sum(sn.qty), 0) from dbo.stock_current_sn sn

@@ -27,10 +27,11 @@ where not exists (select 1 from dbo.sys_parameter p where p.flag_type = v.flag_t
 
 -- ---------------------------------------------------------------------------------------------
 -- Proc_CheckErpCodeAndSaveOutMix (OutMixed/CheckErpCode): an ERP number scanned on the
--- preparation page finds its open preparation order (outmixed, cstatus '0'/'1'), or creates one
--- (id = P_GUID) from the outbound notice (outasn) with that ERP number: out type, notice number,
--- finished part (sec_cinvcode), sales order as wo, number of lines to mix. P_ReturnValue = the
--- order's id. The page reads the return status (0 ok) and the message (RAISE NOTICE).
+-- preparation page creates its preparation order (outmixed, id = P_GUID) from the outbound notice
+-- (outasn) with that ERP number: out type, notice number, finished part (sec_cinvcode), sales order
+-- as wo, number of lines to mix. P_ReturnValue = the order's id. An open order of that ERP number
+-- (cstatus '0'/'1') is refused (1, "配料单[..]已存在"): the user opens it from the list. The page
+-- reads the return status (0 ok) and the message (RAISE NOTICE).
 -- ---------------------------------------------------------------------------------------------
 drop function if exists dbo.proc_checkerpcodeandsaveoutmix(varchar, varchar, varchar);
 create or replace function dbo.proc_checkerpcodeandsaveoutmix(
@@ -50,15 +51,12 @@ begin
          where m.erpcode = v_erp and coalesce(m.cstatus, '0') in ('0', '1')
          order by m.creatertime desc limit 1;
         if found then
-            p_returnvalue := v_mix.id;
             infotext := '配料单[' || coalesce(v_mix.mixedcode, '') || ']已存在';
-            raise notice '%', infotext;
-            return_value := 0;
-            return;
-        end if;
-        select * into v_asn from dbo.outasn a where a.cerpcode = v_erp order by a.dcreatetime desc limit 1;
-        if not found then
-            infotext := 'ERP单号[' || v_erp || ']不存在!';
+        else
+            select * into v_asn from dbo.outasn a where a.cerpcode = v_erp order by a.dcreatetime desc limit 1;
+            if not found then
+                infotext := 'ERP单号[' || v_erp || ']不存在!';
+            end if;
         end if;
     end if;
     if infotext is not null then
@@ -88,8 +86,10 @@ end $$;
 -- PRC_OutMixed_D_Save (OutMixed/OutMixedDetailSave): a pallet scanned onto a preparation order
 -- with the AGV end site chosen (GetAllEndSite: agvsitetype 1/2). One line per stock row on the
 -- pallet (stock_current by palletcode or through its SN rows); the order goes to '1' (mixing).
--- A pallet without stock, or already on an open line, is refused.
+-- A pallet without stock, or already on an open line, is refused. A line's id is a number, so
+-- that several fit in MoveCinvcodeToDestination's list (VarChar 50, "ID1：ID2：ID3：").
 -- ---------------------------------------------------------------------------------------------
+create sequence if not exists dbo.seq_outmixed_d;
 create or replace function dbo.prc_outmixed_d_save(
     p_outmixedid varchar, p_palletcode varchar, p_agvsite varchar, p_userno varchar,
     out return_value int)
@@ -120,7 +120,7 @@ begin
     if v_msg is null then
         insert into dbo.outmixed_d (ids, id, cinvcode, cinvname, cinvbarcode, palletcode, qty, cpositioncode,
                                     agvsite, cstatus, creatertime, createuser)
-        select gen_random_uuid()::text, v_mix.id, s.cinvcode, s.cinvname, v_pallet, v_pallet, s.iqty,
+        select nextval('dbo.seq_outmixed_d')::text, v_mix.id, s.cinvcode, s.cinvname, v_pallet, v_pallet, s.iqty,
                s.cpositioncode, v_site, '0', localtimestamp, p_userno
           from dbo.stock_current s
          where s.iqty > 0

@@ -367,7 +367,7 @@ end $$;
 -- ---------------------------------------------------------------------------------------------
 
 -- Fun_GetInfoFromBarCode(sn): one row that reads a label, as 30_inbound.sql reads them: an SN in stock or
--- scanned takes its part, date code and quantity from there, else <cinvcode>*<yyMMdd>*<qty> of a known part.
+-- scanned takes its part, date code and quantity from there, else <cinvcode>+<qty>+<datecode> of a known part.
 drop function if exists dbo.fun_getinfofrombarcode(varchar);
 create function dbo.fun_getinfofrombarcode(p_sn varchar)
 returns table (returnvalue varchar, errormsg varchar, rulecode varchar, cinvcode varchar, datecode varchar, quantity numeric)
@@ -386,9 +386,9 @@ begin
         order by t.dindate desc limit 1;
     end if;
     if v_part is null then
-        v_part := split_part(v_sn, '*', 1);
-        v_date := nullif(split_part(v_sn, '*', 2), '');
-        v_qty  := nullif(split_part(v_sn, '*', 3), '');
+        v_part := split_part(v_sn, '+', 1);
+        v_qty  := nullif(split_part(v_sn, '+', 2), '');
+        v_date := nullif(split_part(v_sn, '+', 3), '');
         v_rule := 'LABEL';
         if not exists (select 1 from dbo.base_part p where p.cpartnumber = v_part and coalesce(p.cstatus, '0') = '0') then
             return query select '1'::varchar, ('条码[' || v_sn || ']解析不到物料')::varchar, ''::varchar, ''::varchar,
