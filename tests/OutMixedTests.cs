@@ -126,18 +126,19 @@ namespace WMSPDA.Tests
             var line = EndSite("4");
             using var site = await Site.SignIn();
             Assert.Contains("保存成功", await site.Get($"OutMixed/OutMixedDetailSave?palletCode={pallet}&agvSite={EndSite("2")}&mixedID={id}"));
-            var lines = new[] { Scalar($"select min(ids) from dbo.outmixed_d where id = '{id}'") };
-            Assert.Contains(pallet, await site.Get($"OutMixed/OutMixedMoveTheCinvcode/admin/{id}/{lines[0]}"));
+            var first = Scalar($"select min(ids) from dbo.outmixed_d where id = '{id}'");
+            var chosen = Scalar($"select string_agg(ids, ':') || ':' from dbo.outmixed_d where id = '{id}'");
+            Assert.Contains(pallet, await site.Get($"OutMixed/OutMixedMoveTheCinvcode/admin/{id}/{first}"));
             Assert.Contains(line, await site.Get("OutMixed/GetAllEndLineSite?flagType="));
-            var move = $"OutMixed/MoveCinvcodeToDestination?id={id}&ids={Scalar($"select string_agg(ids, ':') || ':' from dbo.outmixed_d where id = '{id}'")}&pVal=0";
+            var move = $"OutMixed/MoveCinvcodeToDestination?id={id}&ids={chosen}&pVal=0";
             Assert.Contains("移料成功", await site.Get($"{move}&endSite={line}"));
-            var moved = await site.Get($"OutMixed/OutMixedMoveTopRefresh?mixedID={id}&ids={lines[0]}&CurrendIndex=1");
+            var moved = await site.Get($"OutMixed/OutMixedMoveTopRefresh?mixedID={id}&ids={first}&CurrendIndex=1");
             Assert.Contains("\"outmixed_dCstatusName\":\"正在移料\"", moved);
             Assert.Contains($"\"AGVSite\":\"{line}\"", moved);
             Assert.Equal("5", Scalar($"select string_agg(distinct cstatus, ',') from dbo.outmixed_d where id = '{id}'"));
             Assert.Equal($"PL{id}|POS{pallet}|{line}|0", Scalar($"select string_agg(cticketcode || '|' || sourcecode || '|' || endsiteid || '|' || cmdsts, ',') from dbo.cmd_mst where packageno = '{pallet}'"));
             Assert.Contains("正在移料!", await site.Get($"{move}&endSite={line}"));
-            Assert.Contains("此明细正在移料，不能删除!", await site.Get("OutMixed/DeleteOutMixed_D?ids=" + lines[0]));
+            Assert.Contains("此明细正在移料，不能删除!", await site.Get("OutMixed/DeleteOutMixed_D?ids=" + first));
             Assert.Contains("此配料单含有正在移料的明细，无法配料完成！", await site.Get($"OutMixed/OutMixedSubmit?id={id}"));
         }
 
