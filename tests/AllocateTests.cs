@@ -97,6 +97,11 @@ namespace WMSPDA.Tests
                 var answer = await Json(site, path);
                 Assert.Equal(("1", message), (Text(answer, "Status"), Text(answer, "Info")));
             }
+            Assert.Contains($"value=\"{code}\"", await site.Get($"PDA/InAllocate_DEdit/1/{code}/X{p.Part}"));
+            using var anonymous = new Site();
+            foreach (var path in new[] { Save(code, line, p.Part, p.A, p.B, "1"), $"PDA/INAllocateSubmit?allocateCode={code}&ids=",
+                $"PDA/InAllocateListSearch?txtCticketCode={code}&txtErpCode=&txtCinvCode=&CurrendIndex=1", $"PDA/INAllocateSearchTab1?cticketcode={code}&CurrendIndex=1" })
+                Assert.Equal(HttpStatusCode.Redirect, (await anonymous.GetResponse(path)).StatusCode);
             Assert.Equal(10m, Stock(p.A, p.Part));
         }
 

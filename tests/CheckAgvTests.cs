@@ -78,6 +78,8 @@ namespace WMSPDA.Tests
                 insert into dbo.temp_inbill_d (ids, id, cinvcode, iquantity) values ('{c}1', 'ASN{c}', 'INV{c}', 2), ('{c}2', 'ASN{c}', 'INV{c}', 3)");
             using var site = await Site.SignIn();
             Assert.Equal("6.0000", await site.Get($"CheckData/GetAllocateCount?cticketcode=AL{c}&cinvcode=INV{c}"));
+            Db.Exec($"insert into dbo.allocate_d (ids, id, cinvcode, iquantity) values ('{c}B', '{c}', 'INV{c}', 5)");
+            Assert.Equal("11.0000", await site.Get($"CheckData/GetAllocateCount?cticketcode=AL{c}&cinvcode=INV{c}"));
             Assert.Equal("5.0000", await site.Get($"CheckData/GetINAllocateCount?cticketcode=ASN{c}&cinvcode=INV{c}"));
             Assert.Equal("0", await site.Get($"CheckData/GetINAllocateCount?cticketcode=NOASN&cinvcode=INV{c}"));
         }

@@ -1,4 +1,5 @@
 using System;
+using System.Net;
 using System.Threading.Tasks;
 
 namespace WMSPDA.Tests
@@ -135,6 +136,8 @@ namespace WMSPDA.Tests
             foreach (var ids in new[] { "P1", "P2" })
                 Assert.Contains($"<td>{Db.Scalar($"select ids from dbo.temp_inbill_d where cinvcode = '{ids}{a}'")}</td>", item);
 
+            using (var anonymous = new Site())
+                Assert.Equal(HttpStatusCode.Redirect, (await anonymous.GetResponse($"InBill/RevokeTempInBill?PalletCode=PL{a}")).StatusCode);
             Assert.Contains("\"Status\":\"0\"", await site.Get($"InBill/RevokeTempInBill?PalletCode=PL{a}"));
             Assert.Equal(2L, Db.Scalar($"select count(*) from dbo.temp_inbill_d where id = 'InAsn{a}' and cstatus = '5'"));
             Assert.Equal("[]", await site.Get($"InBill/EncasementListSearch?txtType=&txtCode=&txtInasnCode=InAsn{a}&txtPalletCode=&CurrendIndex=1"));

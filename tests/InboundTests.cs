@@ -65,6 +65,7 @@ namespace WMSPDA.Tests
             var page = await site.Get($"PDA/INASN?ids=GL1{a}&asncode=InAsn{a}");
             Assert.Contains($"<td>G{a}</td>", page);
             Assert.Contains($"<td>P2{a}</td>", page);
+            Assert.Contains($"<td>G{a}</td>", await site.Get($"PDA/INASN/GL1{a}"));
             Assert.Contains("\"synum\":10", await site.Get($"PDA/INASNSearchTab1?ids=GL1{a}&asncode=InAsn{a}&CurrendIndex=1"));
             Assert.Contains($"\"cpositioncode\":\"POS{a}\"", await site.Get($"PDA/INASNSearchTab2?ids=GL1{a}&asncode=InAsn{a}&CurrendIndex=1"));
             Assert.Contains($"\"ids\":\"GL2{a}\"", await site.Get($"PDA/ScanInAssitInfo?cticketcode=G{a}&iacticketcode=InAsn{a}&flag=N&row=1"));

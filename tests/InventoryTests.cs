@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Threading.Tasks;
 
 namespace WMSPDA.Tests
@@ -41,7 +42,16 @@ namespace WMSPDA.Tests
             var detail = await site.Get($"Inventory/LiKuDetail?id={s.Id}");
             Assert.Contains(s.Ticket, detail);
             Assert.Contains(s.Pallet, detail);
-            Assert.Contains(s.Part, await site.Get($"Inventory/SearchLiKuBillItems?id={s.Id}&CurrendIndex=1"));
+            Db.Exec($@"insert into dbo.stock_checkbill_d (ids, id, cpositioncode, cposition, cinvcode, palletcode, iquantity)
+                values ('N{s.Id}', '{s.Id}', '{s.Pos}', '货位', 'N{s.Part}', 'N{s.Pallet}', 1)");
+            var items = await site.Get($"Inventory/SearchLiKuBillItems?id={s.Id}&CurrendIndex=1");
+            Assert.Contains($"\"cinvcode\":\"{s.Part}\",\"cinvname\":\"物料{s.Part}\",\"palletcode\":\"{s.Pallet}\",\"quantity\":10.0000", items);
+            Assert.DoesNotContain($"N{s.Part}", items);
+            var unsent = Enumerable.Range(0, 10).Select(_ => Arrange("1").Id).ToArray();
+            Db.Exec("delete from dbo.cmd_mst where id = any(@ids)", ("ids", unsent));
+            Assert.Contains(s.Erp, await site.Get("Inventory/LiKuList"));
+            Assert.Contains(s.Ticket, await site.Get("Inventory/LiKuListSearch?txtType=1&txtCode=&CurrendIndex=1"));
+            Db.Exec("update dbo.stock_checkbill set cstatus = '2' where id = any(@ids)", ("ids", unsent));
             Assert.Equal("[]", await site.Get($"Inventory/SearchLiKuRealItems?id={s.Id}&CurrendIndex=1"));
         }
 
@@ -62,6 +72,9 @@ namespace WMSPDA.Tests
             Assert.Equal("1", LineStatus(s));
             Assert.Equal("1", (string)Db.Scalar($"select cstatus from dbo.stock_checkedbill where checkbill_d_ids = '{s.Ticket}'"));
             Assert.Contains("是循环单,已确认", await site.Get($"Inventory/CheckScan?id={s.Id}"));
+            Arrange("1");
+            Assert.Contains("是循环单,已确认", await site.Get($"Inventory/CheckCinvCode?cinvcode={s.Part}&id={s.Id}"));
+            Assert.Contains("循环盘点单已经确认，不可再进行盘点扫描！", await site.Get($"Inventory/GetCinvCodeBySn?cinvcode={s.Part}&id={s.Id}"));
             Assert.Contains("栈板有盘点", await site.Get($"Inventory/SaveLiKuScan?id={s.Id}&palletcode={s.Pallet}&cposition={s.Pos}&cinvcode={s.Part}&quantity=9"));
         }
 

@@ -126,6 +126,7 @@ namespace WMSPDA.Tests
             var line = EndSite("4");
             using var site = await Site.SignIn();
             Assert.Contains("保存成功", await site.Get($"OutMixed/OutMixedDetailSave?palletCode={pallet}&agvSite={EndSite("2")}&mixedID={id}"));
+            Db.Exec($"update dbo.outmixed_d set ids = gen_random_uuid()::text where id = '{id}'");
             var first = Scalar($"select min(ids) from dbo.outmixed_d where id = '{id}'");
             var chosen = Scalar($"select string_agg(ids, ':') || ':' from dbo.outmixed_d where id = '{id}'");
             Assert.Contains(pallet, await site.Get($"OutMixed/OutMixedMoveTheCinvcode/admin/{id}/{first}"));

@@ -1,3 +1,4 @@
+using System;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 
@@ -8,6 +9,14 @@ namespace WMSPDA.Tests
     public class StockTaskTests
     {
         static string Q(string sql) => Db.Scalar(sql)?.ToString();
+
+        /// <summary>Calls the site while the named stand-in procedure is missing, so that its execution fails.</summary>
+        static async Task<string> Failing(string procedure, Func<Task<string>> call)
+        {
+            Db.Exec($"alter function dbo.{procedure} rename to {procedure}_off");
+            try { return await call(); }
+            finally { Db.Exec($"alter function dbo.{procedure}_off rename to {procedure}"); }
+        }
 
         /// <summary>A stock row of a new part on a new position (in base_cargospace), on a new pallet, with one SN.</summary>
         static (string pos, string part, string pallet, string sn) Stock(decimal qty)
@@ -126,6 +135,7 @@ namespace WMSPDA.Tests
             Assert.Contains("\"ReturnValue\":\"0\"", await site.Get(Call(s.pallet, l.from, l.to)));
             Assert.Contains("已有未完成的任务", await site.Get(Call(s.pallet, l.from, l.to)));
             Assert.Equal("1", Q($"select count(*) from dbo.cmd_mst where packageno = '{s.pallet}'"));
+            Assert.Contains("\"ReturnValue\":\"1\"", await Failing("proc_createdispatch", () => site.Get(Call(s.pallet, l.from, l.to))));
         }
 
         [Fact]
@@ -193,6 +203,8 @@ namespace WMSPDA.Tests
             Assert.Contains($"站台[NOSITE]不属于线体[{l.line}]", await site.Get(In("CreateRGVCommandManually", l.line, "NOSITE", p)));
             Assert.Contains($"托盘[{p}]没有库存，不能返库", await site.Get(In("OutBillHandBack", l.line, l.from, p)));
             Assert.Contains("已有未完成的任务", await site.Get(In("OutBillHandBack", l.line, l.from, s.pallet)));
+            Assert.Contains("\"ReturnValue\":\"1\"", await Failing("proc_creatergvcommandmanually", () => site.Get(In("CreateRGVCommandManually", l.line, l.from, p))));
+            Assert.Contains("\"ReturnValue\":\"1\"", await Failing("proc_outbillhandback", () => site.Get(In("OutBillHandBack", l.line, l.from, s.pallet))));
         }
     }
 }

@@ -226,6 +226,8 @@ namespace WMSPDA.Controllers
             {
                 logger.Info("安卓手动叫车异常时间:" + DateTime.Now.ToString());
                 logger.Info("异常:" + ex.Message.ToString());
+                SPReturnBO.ErrorMessage = ex.Message;
+                SPReturnBO.ReturnValue = "1";
             }
 
             return Json(SPReturnBO, JsonRequestBehavior.AllowGet);

@@ -169,7 +169,7 @@ namespace WMSPDA.Business.Base
 			                WHERE bill.cstatus='1'", languageid);
 
 
-            string strQuery_TOTAL = string.Format(@" SELECT COUNT(DISTINCT bill.cticketcode) 
+            string strQuery_TOTAL = string.Format(@" SELECT DISTINCT bill.id, sn.sn_code 
 			                 from outbill bill WITH(NOLOCK)  
 			                LEFT JOIN dbo.OUTBILL_D_SN sn WITH(NOLOCK) ON sn.outbill_id = bill.id
 			                inner join  outtype ot on ot.cerpcode=bill.otype  
@@ -186,7 +186,7 @@ namespace WMSPDA.Business.Base
             strQuery = strQuery + " ORDER BY bill.dindate DESC";
 
             var dbquery = DapperHelper.QuerySpliter<D_OUTBILL>(strQuery, pageSize, pageIndex, whereObject).ToList();
-            total = DapperHelper.GetTotal(strQuery_TOTAL, whereObject);
+            total = DapperHelper.GetTotal("SELECT COUNT(*) FROM (" + strQuery_TOTAL + ") t", whereObject);
 
             return dbquery;
         }

@@ -50,7 +50,7 @@ namespace WMSPDA.Business.Base
             }
             if (!string.IsNullOrEmpty(palletcode))
             {
-                strQuery = strQuery + " and sc.palletcode like '%" + palletcode.Replace("'", "''") + "%' ";
+                strQuery = strQuery + " and sn.palletcode like '%" + palletcode.Replace("'", "''") + "%' ";
             }
             strQuery = strQuery + " ORDER BY sn.palletcode  ";
             return DapperHelper.QuerySpliter<Dapper_RemnantBoxList>(strQuery, pageSize, pageIndex, new Dapper_RemnantBoxList());

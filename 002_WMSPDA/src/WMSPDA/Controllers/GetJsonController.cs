@@ -465,7 +465,7 @@ namespace WMSPDA.Controllers
             SerialNO serialNo = new SerialNO();
             serialNo.Flag = "0";
             serialNo.Quantity = "0.00";
-            if (db.SYS_CONFIG.Where(x => x.code == code).FirstOrDefault().config_value == "1")
+            if (db.SYS_CONFIG.Where(x => x.code == code).Select(x => x.config_value).FirstOrDefault() == "1")
             {
                 WMSPDA.Business.Base.BaseQuery basequery = new WMSPDA.Business.Base.BaseQuery();
                 DataTable dt = new DataTable();
@@ -488,7 +488,7 @@ namespace WMSPDA.Controllers
         public ActionResult GetNeedSerialNoCinvcodes(string code, string cinvcide, string cticketode, string dtype)
         {
             List<DropDownBO> datelist = new List<DropDownBO>();
-            if (db.SYS_CONFIG.Where(x => x.code == code).FirstOrDefault().config_value == "1")
+            if (db.SYS_CONFIG.Where(x => x.code == code).Select(x => x.config_value).FirstOrDefault() == "1")
             {
                 WMSPDA.Business.Base.BaseQuery basequery = new WMSPDA.Business.Base.BaseQuery();
                 DataTable dt = new DataTable();

@@ -29,12 +29,13 @@ namespace WMSPDA.Controllers
             GenericRepository<STOCK_CHECKBILL> modelGR = new GenericRepository<STOCK_CHECKBILL>(db);
             IGenericRepository<SYS_PARAMETER> parameterGR = new GenericRepository<SYS_PARAMETER>(db);
             IGenericRepository<CMD_MST> modelCMDGR = new GenericRepository<CMD_MST>(db);
+            var finished = modelCMDGR.Get().Where(cn => cn.CmdSts == "7").Select(cn => cn.CTICKETCODE);
             var list = (from p in modelGR.Get().OrderByDescending(p => p.dcreatetime).ThenBy(p => p.cerpcode)
                         where (p.cstatus.Equals("1") || p.cstatus.Equals("6")) && p.worktype == "1" && p.checktype == "1" && p.dcirclecheckbegindate <= dateToday && p.dcirclecheckenddate >= dateToday
                         select p);
 
             ViewBag.CurrendIndex = 1;
-            var query1 = from p in GetPageSize(list, PageSize, 1).ToList()
+            var query1 = from p in GetPageSize(list.Where(p => finished.Contains(p.cticketcode)), PageSize, 1).ToList()
                          join cn in modelCMDGR.Get() on p.cticketcode equals cn.CTICKETCODE
                          where cn.CmdSts == "7"
                          select p;
@@ -63,6 +64,7 @@ namespace WMSPDA.Controllers
             GenericRepository<STOCK_CHECKBILL> modelGR = new GenericRepository<STOCK_CHECKBILL>(db);
             IGenericRepository<SYS_PARAMETER> parameterGR = new GenericRepository<SYS_PARAMETER>(db);
             IGenericRepository<CMD_MST> modelCMDGR = new GenericRepository<CMD_MST>(db);
+            var finished = modelCMDGR.Get().Where(cn => cn.CmdSts == "7").Select(cn => cn.CTICKETCODE);
             var list = (from p in modelGR.Get().OrderByDescending(p => p.dcreatetime).ThenBy(p => p.cerpcode)
                         where (p.cstatus.Equals("1") || p.cstatus.Equals("6")) && p.worktype == "1" && p.dcirclecheckbegindate <= dateToday && p.dcirclecheckenddate >= dateToday
                         select p);
@@ -77,7 +79,7 @@ namespace WMSPDA.Controllers
 
             //分页
             ViewBag.CurrendIndex = CurrendIndex;
-            var query1 = from p in GetPageSize(list, PageSize, CurrendIndex).ToList()
+            var query1 = from p in GetPageSize(list.Where(p => finished.Contains(p.cticketcode)), PageSize, CurrendIndex).ToList()
                          join cn in modelCMDGR.Get() on p.cticketcode equals cn.CTICKETCODE
                          where cn.CmdSts == "7"
                          select p;
@@ -141,9 +143,13 @@ namespace WMSPDA.Controllers
         #region 查看明细->"盘点单物料数量"换页
         public ActionResult SearchLiKuBillItems(string id, int CurrendIndex)
         {
+            string billCode = new GenericRepository<STOCK_CHECKBILL>(db).Get().Where(x => x.id == id).Select(x => x.cticketcode).FirstOrDefault();
             var query = from p in new GenericRepository<STOCK_CHECKBILL_D>(db).Get().OrderBy(p => p.cpositioncode).ThenBy(p => p.cinvcode)
                         where p.id.Equals(id) && p.cstatus.Equals("0")
-                        select new InventoryBillItemModel() { cpositioncode = p.cpositioncode, cpositionname = p.cposition, cinvcode = p.cinvcode, cinvname = p.cinvname, quantity = p.iquantity };
+                        join ss in new GenericRepository<CMD_MST>(db).Get() on p.palletcode equals ss.PACKAGENO
+                        where ss.CTICKETCODE == billCode && ss.CmdSts == "7"
+                        orderby p.cpositioncode, p.cinvcode
+                        select new InventoryBillItemModel() { cpositioncode = p.cpositioncode, cpositionname = p.cposition, cinvcode = p.cinvcode, cinvname = p.cinvname, quantity = p.iquantity, palletcode = p.palletcode };
             //分页
             ViewBag.CurrendIndex = CurrendIndex;
             var query1 = GetPageSize(query, PageSize, CurrendIndex).ToList(); 
@@ -358,7 +364,7 @@ namespace WMSPDA.Controllers
                                 // 检查盘点单状态是否满足条件
                                 if (modBill.cstatus == "1" || modBill.cstatus == "6")
                                 {
-                                    if (modContext.STOCK_CHECKBILL_D.Any(x => x.cstatus == "0"))
+                                    if (modContext.STOCK_CHECKBILL_D.Any(x => x.id == id && x.cstatus == "0"))
                                     {
                                         #region 当天的日期范围
                                         DateTime dateFrom = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd"));
@@ -684,7 +690,7 @@ namespace WMSPDA.Controllers
                                     // 检查盘点单状态是否满足条件
                                     if (modBill.cstatus == "1" || modBill.cstatus == "6")
                                     {
-                                        if (modContext.STOCK_CHECKBILL_D.Any(x => x.cstatus == "0"))
+                                        if (modContext.STOCK_CHECKBILL_D.Any(x => x.id == id && x.cstatus == "0"))
                                         {
                                             #region 当天的日期范围
                                             DateTime dateFrom = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd"));

@@ -125,6 +125,8 @@ namespace WMSPDA.Controllers
             {
                 logger.Info("安卓手动入库异常时间:" + System.DateTime.Now.ToString());
                 logger.Info("异常:" + e.Message.ToString());
+                r.ErrorMessage = e.Message;
+                r.ReturnValue = "1";
             }
             return Json(r, JsonRequestBehavior.AllowGet);
         }
@@ -194,6 +196,8 @@ namespace WMSPDA.Controllers
             {
                 logger.Info("安卓手动返库异常时间:" + System.DateTime.Now.ToString());
                 logger.Info("异常:" + e.Message.ToString());
+                r.ErrorMessage = e.Message;
+                r.ReturnValue = "1";
             }
             return Json(r, JsonRequestBehavior.AllowGet);
         }

@@ -69,6 +69,7 @@ namespace WMSPDA.Controllers
         /// 调拨单列表搜索
         /// </summary>
         /// <returns></returns>
+        [Authentication]
         public ActionResult InAllocateListSearch(string txtCticketCode, string txtErpCode, string txtCinvCode, int CurrendIndex)
         {
             var t = WmsWebUserInfo.GetCurrentUser().UserNo;
@@ -76,7 +77,7 @@ namespace WMSPDA.Controllers
 
             if (!String.IsNullOrEmpty(txtCticketCode))
             {
-                msList = msList.Where(x => !string.IsNullOrEmpty(x.CTICKETCODE) && x.CTICKETCODE.ToUpper().Contains(txtCticketCode)); ;
+                msList = msList.Where(x => !string.IsNullOrEmpty(x.CTICKETCODE) && x.CTICKETCODE.ToUpper().Contains(txtCticketCode.ToUpper())); ;
             }
             if (!String.IsNullOrEmpty(txtErpCode))
             {
@@ -116,6 +117,7 @@ namespace WMSPDA.Controllers
 
 
 
+        [Authentication]
         public ActionResult INAllocateSearchTab1(string cticketcode, int CurrendIndex)
         {
             var msList = new GenericRepository<V_PDA_Allocate_D>(db).Get().OrderBy(p => p.CTICKETCODE).Where(p => p.CTICKETCODE.Equals(cticketcode));
@@ -123,6 +125,7 @@ namespace WMSPDA.Controllers
             List<V_PDA_Allocate_D> msEntity = GetPageSize(msList, PageSize, CurrendIndex).ToList();//分页结果
             return Json(msEntity, JsonRequestBehavior.AllowGet);
         }
+        [Authentication]
         public ActionResult INAllocateSearchTab2(string cticketcode, int CurrendIndex)
         {
             var t = WmsWebUserInfo.GetCurrentUser().UserNo;

@@ -12,6 +12,12 @@ namespace WMSPDA.App_Start
     {
         public PDAEntities db = new PDAEntities();
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) db.Dispose();
+            base.Dispose(disposing);
+        }
+
         /// <summary>
         /// 每页行数
         /// </summary>

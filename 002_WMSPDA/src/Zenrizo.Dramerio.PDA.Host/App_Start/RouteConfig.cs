@@ -15,7 +15,8 @@ namespace WMSPDA
             routes.MapRoute(
                 name: "LoginPage",
                 url: "{controller}/{action}/{UserNo}",
-                defaults: new { controller = "PDA", action = "Login", UserNo = UrlParameter.Optional }
+                defaults: new { controller = "PDA", action = "Login", UserNo = UrlParameter.Optional },
+                constraints: new { action = "(?!(INASN|INBill|OutASN|OutBill)$).*" }
                 );
             
             // 主菜单入库url路由

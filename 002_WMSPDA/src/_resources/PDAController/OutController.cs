@@ -283,8 +283,8 @@ namespace WMSPDA.Controllers
             ViewBag.ramnantConfig = ramnantConfig;
 
             ViewBag.billCode = billCode;
-            ViewBag.palletcode = opOutBill.palletcode;
-            ViewBag.erpcode = opOutBill.cerpcode == null ? "" : opOutBill.cerpcode;
+            ViewBag.palletcode = opOutBill != null ? opOutBill.palletcode : "";
+            ViewBag.erpcode = opOutBill == null || opOutBill.cerpcode == null ? "" : opOutBill.cerpcode;
             ViewBag.UnitConfigName = new BaseQuery().GetConfigSNName();
             ViewBag.cinvcode = cinvcode;
             //简介未完成记录

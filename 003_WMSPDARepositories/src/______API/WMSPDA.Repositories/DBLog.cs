@@ -26,19 +26,23 @@ namespace WMSPDA.Repositories
                 string localfile = GetFileName();
                 if (File.Exists(logPath + "/" + localfile))
                 {
-                    FileStream fs = new FileStream(logPath + "/" + localfile, FileMode.Append);
-                    StreamWriter m_streamWriter = new StreamWriter(fs);
-                    m_streamWriter.WriteLine(info.ToString());
-                    m_streamWriter.Close();
-                    fs.Close();
+                    using (FileStream fs = new FileStream(logPath + "/" + localfile, FileMode.Append))
+                    {
+                        StreamWriter m_streamWriter = new StreamWriter(fs);
+                        m_streamWriter.WriteLine(info.ToString());
+                        m_streamWriter.Close();
+                        fs.Close();
+                    }
                 }
                 else
                 {
-                    FileStream fs = new FileStream(logPath + "/" + localfile, FileMode.Create);
-                    StreamWriter m_streamWriter = new StreamWriter(fs);
-                    m_streamWriter.WriteLine(info.ToString());
-                    m_streamWriter.Close();
-                    fs.Close();
+                    using (FileStream fs = new FileStream(logPath + "/" + localfile, FileMode.Create))
+                    {
+                        StreamWriter m_streamWriter = new StreamWriter(fs);
+                        m_streamWriter.WriteLine(info.ToString());
+                        m_streamWriter.Close();
+                        fs.Close();
+                    }
                 }
             }
         }
@@ -194,14 +198,10 @@ namespace WMSPDA.Repositories
                     }
                     else
                     {
-                        if (_BOproperty.IndexOf("System.Collections.Generic") >= 0 && _value != null)
+                        if (_BOproperty.IndexOf("System.Collections.Generic") >= 0 && _value is System.Collections.IEnumerable)
                         {
-                            Type genericType = _value.GetType();
-                            System.Reflection.PropertyInfo pc = genericType.GetProperty("Count");
-                            int count = Convert.ToInt32(pc.GetValue(_value, null));
-                            for (int i = 0; i < count; i++)
+                            foreach (var generic in (System.Collections.IEnumerable)_value)
                             {
-                                var generic = genericType.GetProperty("Item").GetValue(_value, new object[] { i });
                                 m_strBuild.Append(GetBOPropertiesValue(generic));
                             }
                         }

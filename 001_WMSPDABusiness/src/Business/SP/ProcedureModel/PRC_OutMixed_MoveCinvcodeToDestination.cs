@@ -20,7 +20,7 @@ namespace WMSPDA.Business.SP.ProcedureModel
         /// 最多支持32组ID
         /// ID1：ID2：ID3：以为例，最终获取的ID为1 2 3
         /// </summary>
-        [SqlType(Size = 50, SqlType = SqlDbType.VarChar, ParamName = "P_OUTMixed_IDS", ParamDirection = ParameterDirection.Input)]
+        [SqlType(Size = 2000, SqlType = SqlDbType.VarChar, ParamName = "P_OUTMixed_IDS", ParamDirection = ParameterDirection.Input)]
         public string P_OUTMixed_IDS { get; set; }
 
         /// <summary>

@@ -112,6 +112,7 @@ namespace WMSPDA.Controllers
         /// </summary>
         /// <returns></returns>
         [HttpGet]
+        [Authentication]
         public ActionResult RevokeTempInBill(string PalletCode)
         {
             SPReturnInfo result = new SPReturnInfo();

@@ -362,11 +362,15 @@ namespace WMSPDA.Controllers
                         }
                         else
                         {
-                            db.Database.ExecuteSqlCommand("UPDATE OUTMIXED_D SET cstatus = '2' where ID = @ID;", new SqlParameter("@ID", id));
-                            db.SaveChanges();
+                            using (var tran = db.Database.BeginTransaction())
+                            {
+                                db.Database.ExecuteSqlCommand("UPDATE OUTMIXED_D SET cstatus = '2' where ID = @ID;", new SqlParameter("@ID", id));
+                                db.SaveChanges();
 
-                            db.Database.ExecuteSqlCommand("UPDATE OUTMIXED SET cstatus = '2' where ID = @ID;", new SqlParameter("@ID", id));
-                            db.SaveChanges();
+                                db.Database.ExecuteSqlCommand("UPDATE OUTMIXED SET cstatus = '2' where ID = @ID;", new SqlParameter("@ID", id));
+                                db.SaveChanges();
+                                tran.Commit();
+                            }
 
                             spReturnInfo.Info = "完成成功";
                             spReturnInfo.Status = "0";

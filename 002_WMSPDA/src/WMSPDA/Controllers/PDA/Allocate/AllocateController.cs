@@ -44,7 +44,7 @@ namespace WMSPDA.Controllers
                        (p, d) => new { p, d })
                     .Where(h => h.p.cticketcode.Equals(cticketCode) && h.d.cinvcode.Equals(cinvcode))
                     .Select(h => h.d).FirstOrDefault();
-                ViewBag.ids = asntt.ids;
+                ViewBag.ids = asntt?.ids;
             }
             IGenericRepository<V_PDA_ALLOCATE_EditShow> repository = new GenericRepository<V_PDA_ALLOCATE_EditShow>(db);
             var model = repository.Get().OrderBy(p => p.CINVCODE).Where(p => p.CTICKETCODE == cticketCode);
@@ -105,6 +105,7 @@ namespace WMSPDA.Controllers
         /// </summary>
         /// <returns></returns>
         [HttpGet]
+        [Authentication]
         public ActionResult INAllocateSave(string allocateCode, string ids, string vCinvcode, string cpositioncodeFrom, string cpositioncodeTo,
             string strSN, string strDateCode, decimal vQty, string pBZ)
         {
@@ -159,6 +160,7 @@ namespace WMSPDA.Controllers
         /// </summary>
         /// <returns></returns>
         [HttpGet]
+        [Authentication]
         public ActionResult INAllocateSubmit(string allocateCode, string ids)
         {
 

@@ -335,7 +335,7 @@ namespace WMSPDA.Business.Base
             DbRawSqlQuery<decimal> productList = db.Database.SqlQuery<decimal>(sql, SqlParam("@cticketcode", cticketcode), SqlParam("@cinvcode", cinvcode));
             if (productList != null)
             {
-                iquantity = productList.SingleOrDefault().ToString();
+                iquantity = productList.Sum().ToString();
             }
             else
             {

@@ -15,6 +15,12 @@ namespace WMSPDA.Controllers
    public class CheckDataController : ControllerBasePDA
     {
        public PDAEntities db = new PDAEntities();
+
+       protected override void Dispose(bool disposing)
+       {
+           if (disposing) db.Dispose();
+           base.Dispose(disposing);
+       }
        //
        // GET: /CheckData/
         #region 页面
@@ -421,7 +427,7 @@ namespace WMSPDA.Controllers
                     model.Quantity = row["Quantity"] != DBNull.Value ? Convert.ToDecimal(row["Quantity"]) : 0M;
                 }
 
-                if (model.datecode == "") { model.datecode = DateTime.Now.Date.ToString("yyMMdd"); }
+                if (string.IsNullOrEmpty(model.datecode)) { model.datecode = DateTime.Now.Date.ToString("yyMMdd"); }
             }
             else
             {
