@@ -86,8 +86,8 @@ end $$;
 -- PRC_OutMixed_D_Save (OutMixed/OutMixedDetailSave): a pallet scanned onto a preparation order
 -- with the AGV end site chosen (GetAllEndSite: agvsitetype 1/2). One line per stock row on the
 -- pallet (stock_current by palletcode or through its SN rows); the order goes to '1' (mixing).
--- A pallet without stock, or already on an open line, is refused. A line's id is a number, so
--- that several fit in MoveCinvcodeToDestination's list (VarChar 50, "ID1：ID2：ID3：").
+-- A pallet without stock, or already on an open line, is refused. A line's id is a number
+-- from a sequence (MoveCinvcodeToDestination's list, "ID1：ID2：ID3：", holds up to 32 of them).
 -- ---------------------------------------------------------------------------------------------
 create sequence if not exists dbo.seq_outmixed_d;
 create or replace function dbo.prc_outmixed_d_save(
