@@ -36,8 +36,6 @@ namespace WMSPDA.Controllers
 
             ViewBag.CurrendIndex = 1;
             var query1 = from p in GetPageSize(list.Where(p => finished.Contains(p.cticketcode)), PageSize, 1).ToList()
-                         join cn in modelCMDGR.Get() on p.cticketcode equals cn.CTICKETCODE
-                         where cn.CmdSts == "7"
                          select p;
             string loop = Resources.Lang.PDA_Common_Element_Loop;
             var query = (from p in query1.Distinct()
@@ -80,8 +78,6 @@ namespace WMSPDA.Controllers
             //分页
             ViewBag.CurrendIndex = CurrendIndex;
             var query1 = from p in GetPageSize(list.Where(p => finished.Contains(p.cticketcode)), PageSize, CurrendIndex).ToList()
-                         join cn in modelCMDGR.Get() on p.cticketcode equals cn.CTICKETCODE
-                         where cn.CmdSts == "7"
                          select p;
             string loop = Resources.Lang.PDA_Common_Element_Loop;
             var query = (from p in query1.Distinct()
