@@ -2,7 +2,7 @@
 -- of 10_tables.sql (load that file first).
 --
 -- Holds every database view that the program reads:
---   * the EF6 view classes (004_Views/src/WMSPDA.Model/Views, V_EMT_* in 004_Views/src/WMSPDA.Model,
+--   * the EF6 view classes (004_Views/src/WMSPDA.Model/Views,
 --     V_PDA_OutAssit_All / V_PDA_QueryOutASND / V_PDA_QueryTEMP_OutBill_D of DapperOutQuery.cs), each
 --     with exactly the columns of its class (lower-case), types matching the property types, and
 --     the EF key (PDAEntities.OnModelCreating) unique and non-null;
