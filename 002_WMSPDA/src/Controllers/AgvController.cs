@@ -19,7 +19,6 @@ namespace WMSPDA.Controllers
         public ActionResult agvCallback_old()
         {
             logger.Info("agvCallback开始");
-            RequsetParam rp = new RequsetParam();
             string reqCode = Request["reqCode"];
             string reqtime = Request["reqtime"];
             string clientcode = Request["clientcode"];
@@ -69,7 +68,7 @@ namespace WMSPDA.Controllers
                     logger.Info("UPDATE CMD_AgvTask ，更新成功 ");
                 }
               //完成整个流程
-                if (status.ToLower()=="end")
+                if (status=="end")
                 {
                     SqlDBHelp.ExecuteSql(string.Format(@" EXEC [dbo].[Proc_CompleteTaskProcess] '{0}' ", EscapeSql(reqCode)));
                 }
@@ -78,7 +77,7 @@ namespace WMSPDA.Controllers
             catch (Exception ex)
             {
                 bk.message = Resources.Lang.PDA_Common_Tips_CallFailed;
-                logger.Info("异常信息： " + ex.Message.ToString());
+                logger.Info("异常信息： " + ex.Message);
             }
             logger.Info("agvCallback结束");
             return Json(bk, JsonRequestBehavior.AllowGet);
@@ -126,7 +125,7 @@ namespace WMSPDA.Controllers
                     logger.Info("UPDATE CMD_AgvTask ，更新成功 ");
                 }
                 //完成整个流程
-                if (status.ToLower()=="end")
+                if (status=="end")
                 {
                     SqlDBHelp.ExecuteSql(string.Format(@" EXEC [dbo].[Proc_CompleteTaskProcess] '{0}' ", EscapeSql(rp.taskCode)));
                 }
@@ -135,7 +134,7 @@ namespace WMSPDA.Controllers
             catch (Exception ex)
             {
                 bk.message = Resources.Lang.PDA_Common_Tips_CallFailed;
-                logger.Info("异常信息： " + ex.Message.ToString());
+                logger.Info("异常信息： " + ex.Message);
             }
             logger.Info("agvCallback结束");
             return Json(bk, JsonRequestBehavior.AllowGet);

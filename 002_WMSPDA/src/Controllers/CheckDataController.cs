@@ -258,13 +258,13 @@ namespace WMSPDA.Controllers
         [HttpGet]
         public ActionResult LoadInfoByCinvcode(string cinvcode, string cpositioncode, string acticketcode,string iacticketcode,string ids)
         {
-            DapperBaseQuery db = new DapperBaseQuery();
-            Dapper_PDA_V_InAssitScan ve = new Dapper_PDA_V_InAssitScan();
-            ve.acticketcode = acticketcode;
-            ve.asncticketcode = iacticketcode;
-            ve.cinvcode = cinvcode;
-            ve.ids = ids;
-            Dapper_PDA_V_InAssitScan model = db.GetInAssitScanDetails(ve).FirstOrDefault();
+            DapperBaseQuery dapperQuery = new DapperBaseQuery();
+            Dapper_PDA_V_InAssitScan whereModel = new Dapper_PDA_V_InAssitScan();
+            whereModel.acticketcode = acticketcode;
+            whereModel.asncticketcode = iacticketcode;
+            whereModel.cinvcode = cinvcode;
+            whereModel.ids = ids;
+            Dapper_PDA_V_InAssitScan model = dapperQuery.GetInAssitScanDetails(whereModel).FirstOrDefault();
 
             return Json(model, JsonRequestBehavior.AllowGet);
         }
@@ -449,8 +449,8 @@ namespace WMSPDA.Controllers
         [HttpGet]
         public ActionResult CheckCinvCodeRemnant(string cinvcode, string sn)
         {
-            DapperCommonQuery db = new DapperCommonQuery();
-            DapperCinvcodeAnalyzing model = db.CinvcodeAnalyzingExp(cinvcode, sn, "0");
+            DapperCommonQuery commonQuery = new DapperCommonQuery();
+            DapperCinvcodeAnalyzing model = commonQuery.CinvcodeAnalyzingExp(cinvcode, sn, "0");
             return Json(model, JsonRequestBehavior.AllowGet); ;
         }
 

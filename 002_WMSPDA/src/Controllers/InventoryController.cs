@@ -132,7 +132,7 @@ namespace WMSPDA.Controllers
                                           cinvname = p.cinvname,
                                           quantity = p.iquantity
                                       }), PageSize, 1).ToList();
-            return View("LiKuDetail", Tuple.Create(query2.ToList(), query3.ToList()));
+            return View("LiKuDetail", Tuple.Create(query2, query3));
         }
         #endregion
 
@@ -209,7 +209,7 @@ namespace WMSPDA.Controllers
                                          cinvname = p.cinvname,
                                          quantity = p.iquantity
                                      }, PageSize, 1).ToList(); 
-            return View("LiKuScan", Tuple.Create(query1.ToList(), query.ToList()));
+            return View("LiKuScan", Tuple.Create(query1, query));
         }
         #endregion
 
@@ -626,22 +626,22 @@ namespace WMSPDA.Controllers
                 if (!string.IsNullOrEmpty(cinvcode))
                 {
                     #region 条码解析
-                    var query = new DapperCommonQuery().CinvcodeAnalyzing(cinvcode);
-                    if (query != null)
+                    var partInfo = new DapperCommonQuery().CinvcodeAnalyzing(cinvcode);
+                    if (partInfo != null)
                     {
-                        if (query.ReturnValue == "1")
+                        if (partInfo.ReturnValue == "1")
                         {
-                            spResult.Status = query.ReturnValue;
-                            spResult.Info = query.ReturnMsg;
+                            spResult.Status = partInfo.ReturnValue;
+                            spResult.Info = partInfo.ReturnMsg;
                         }
                         else
                         {
                             spResult.Status = "0";
-                            spResult.Info = query.CinvName;
-                            cinvcode = query.CinvCode;
-                            spResult.TicketCode = query.CinvCode;
-                            spResult.Qty = query.PerQty;
-                            spResult.cspecifications = query.cspecifications;
+                            spResult.Info = partInfo.CinvName;
+                            cinvcode = partInfo.CinvCode;
+                            spResult.TicketCode = partInfo.CinvCode;
+                            spResult.Qty = partInfo.PerQty;
+                            spResult.cspecifications = partInfo.cspecifications;
                         }
                     }
                     #endregion
@@ -840,7 +840,7 @@ namespace WMSPDA.Controllers
                                         cinvname = p.cinvname,
                                         quantity = p.iquantity
                                     }), PageSize, 1).ToList(); 
-            return View("PingKuDetail", Tuple.Create(query.ToList(), query1.ToList()));
+            return View("PingKuDetail", Tuple.Create(query, query1));
         }
         #endregion
         #endregion
@@ -877,7 +877,7 @@ namespace WMSPDA.Controllers
                                         cinvname = p.cinvname,
                                         quantity = p.iquantity
                                     }), PageSize, 1).ToList(); 
-            return View("PingKuScan", Tuple.Create(query1.ToList(), query.ToList()));
+            return View("PingKuScan", Tuple.Create(query1, query));
         }
         #endregion
 

@@ -34,7 +34,7 @@ namespace WMSPDA.Controllers
         public ActionResult OutASNList(string UserNo)
         {
             ViewBag.UserNo = WmsWebUserInfo.GetCurrentUser().UserNo;
-            string UserNos = WmsWebUserInfo.GetCurrentUser().UserNo;
+            string userNo = WmsWebUserInfo.GetCurrentUser().UserNo;
             var OutASNList = new GenericRepository<V_PDA_QueryOutASSIT>(db).Get().OrderBy(p => p.DCREATETIME);
             ViewBag.CurrendIndex = 1;
             var list = GetPageSize(OutASNList, PageSize, 1).ToList();
@@ -47,7 +47,7 @@ namespace WMSPDA.Controllers
         /// <returns></returns>
         public ActionResult OutASNListSearch(string txtType, string txtCode, string txtCinvCode, int CurrendIndex)
         {
-            string UserNos = WmsWebUserInfo.GetCurrentUser().UserNo;
+            string userNo = WmsWebUserInfo.GetCurrentUser().UserNo;
             //查询单据类型
             var OutASNList = new GenericRepository<V_PDA_QueryOutASSIT>(db).Get().OrderBy(p => p.DCREATETIME)
                 .Where(p => true);
@@ -78,10 +78,10 @@ namespace WMSPDA.Controllers
         [Authentication]
         public ActionResult OutASN(string ids, string asncode)
         {
-            string UserNos = WmsWebUserInfo.GetCurrentUser().UserNo;
+            string userNo = WmsWebUserInfo.GetCurrentUser().UserNo;
             ViewBag.ids = ids;
             ViewBag.asncode = asncode;
-            ViewBag.UserNo = UserNos;
+            ViewBag.UserNo = userNo;
             IGenericRepository<OUTASSIT> opOutAssit = new GenericRepository<OUTASSIT>(db);
             IGenericRepository<OUTASSIT_D> opOutAssitD = new GenericRepository<OUTASSIT_D>(db);
             DbSet<OUTASSIT> outAssit = opOutAssit.Get();
@@ -107,7 +107,7 @@ namespace WMSPDA.Controllers
             var list1 = GetPageSize(mod1, PageSize, 1).ToList();
             var list2 = GetPageSize(mod2, PageSize, 1).ToList();
             var list3 = GetPageSize(mod3, PageSize, 1).ToList();
-            return View("OutASN", Tuple.Create(list1.ToList(), list2.ToList(), list3.ToList()));
+            return View("OutASN", Tuple.Create(list1, list2, list3));
         }
 
         /// <summary>
@@ -132,7 +132,7 @@ namespace WMSPDA.Controllers
         /// <returns></returns>
         public ActionResult OutASNSearchTab2(string ids, string asncode, int CurrendIndex)
         {
-            string UserNos = WmsWebUserInfo.GetCurrentUser().UserNo;
+            string userNo = WmsWebUserInfo.GetCurrentUser().UserNo;
             ViewBag.ids = ids;
             ViewBag.asncode = asncode;
             IGenericRepository<OUTASSIT> opOutAssit = new GenericRepository<OUTASSIT>(db);
@@ -218,7 +218,7 @@ namespace WMSPDA.Controllers
         public ActionResult OutBillList(string UserNo)
         {
             ViewBag.UserNo = WmsWebUserInfo.GetCurrentUser().UserNo;
-            string UserNos = WmsWebUserInfo.GetCurrentUser().UserNo;
+            string userNo = WmsWebUserInfo.GetCurrentUser().UserNo;
             var OutBillList = new GenericRepository<V_PDA_QueryOutBill>(db).Get().OrderByDescending(p => p.DINDATE);
             ViewBag.CurrendIndex = 1;
             var list = GetPageSize(OutBillList, PageSize, 1).ToList();
@@ -231,7 +231,7 @@ namespace WMSPDA.Controllers
         /// <returns></returns>
         public ActionResult OutBillListSearch(string txtType, string txtCode, string txtPalletCode, string txtCticketCode, int CurrendIndex)
         {
-            string UserNos = WmsWebUserInfo.GetCurrentUser().UserNo;
+            string userNo = WmsWebUserInfo.GetCurrentUser().UserNo;
             //查询单据类型
             var OutBillList = new GenericRepository<V_PDA_QueryOutBill>(db).Get().OrderByDescending(p => p.DINDATE)
                 .Where(p => true);
@@ -296,11 +296,11 @@ namespace WMSPDA.Controllers
             SYS_CONFIG boxConfig = db.SYS_CONFIG.Where(x => x.code == "120003").FirstOrDefault();
             if (boxConfig != null && boxConfig.config_value == "1")
             {
-                return View("OutBillPickBOX", Tuple.Create(opOutBill, tempbillList1.ToList(), billList1.ToList()));
+                return View("OutBillPickBOX", Tuple.Create(opOutBill, tempbillList1, billList1));
             }
             else
             {
-                return View("OutBillPick", Tuple.Create(opOutBill, tempbillList1.ToList(), billList1.ToList()));
+                return View("OutBillPick", Tuple.Create(opOutBill, tempbillList1, billList1));
             }
         }
 
@@ -310,7 +310,7 @@ namespace WMSPDA.Controllers
         /// <returns></returns>
         public ActionResult OutBillLPickSearch(string id, int CurrendIndex)//查询已经录入单据，基于单据id
         {
-            string UserNos = WmsWebUserInfo.GetCurrentUser().UserNo;
+            string userNo = WmsWebUserInfo.GetCurrentUser().UserNo;
             OUTBILL opOutBill = new GenericRepository<OUTBILL>(db).Get().Where(x => x.id == id).FirstOrDefault();
             string billCode = opOutBill != null ? opOutBill.cticketcode : "";
             var tempbillList = (from p in new GenericRepository<TEMP_OUTBILL_D_T>(db).Get()
@@ -654,11 +654,11 @@ namespace WMSPDA.Controllers
 
         public ActionResult OutQuickPickBySN(string sn)
         {
-            int tatol = 0;
+            int total = 0;
             DapperBaseQuery opDapperQuery = new DapperBaseQuery();
             D_OUTBILL opD_OUTBILL = new D_OUTBILL();
             opD_OUTBILL.palletcode = sn;
-            var list = opDapperQuery.GetOutBillList(opD_OUTBILL, PageSize, 1, out tatol).ToList();
+            var list = opDapperQuery.GetOutBillList(opD_OUTBILL, PageSize, 1, out total).ToList();
 
             return Json(list, JsonRequestBehavior.AllowGet);
         }

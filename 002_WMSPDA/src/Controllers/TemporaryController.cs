@@ -88,14 +88,14 @@ namespace WMSPDA.Controllers
             INASN inasn = new GenericRepository<INASN>(db).Get().Where(x => x.id == model.id).FirstOrDefault();
             model.billCode = inasn != null ? inasn.cticketcode : "";
 
-            TemporaryInDetail mode = new TemporaryInDetail();
+            TemporaryInDetail detail = new TemporaryInDetail();
 
             List<TEMP_INBILL_D> TemporaryList = new GenericRepository<TEMP_INBILL_D>(db).Get().OrderByDescending(p => p.dindate).Where(p => p.id.Equals(model.billCode) && p.IsTemporary == "1" && p.cstatus == "0").ToList();//用id做关联
-            mode.TemporaryList = TemporaryList;
+            detail.TemporaryList = TemporaryList;
             var asnitemsQuery = new GenericRepository<V_PDA_TemporaryInItems>(db).Get().OrderBy(p => p.LineID);
             List<V_PDA_TemporaryInItems> AsnItems = asnitemsQuery.Where(p => p.id.Equals(model.id) && p.qty > 0).ToList();
-            mode.AsnItems = AsnItems;
-            return Json(mode,JsonRequestBehavior.AllowGet);
+            detail.AsnItems = AsnItems;
+            return Json(detail,JsonRequestBehavior.AllowGet);
         }
 
 
@@ -302,10 +302,10 @@ namespace WMSPDA.Controllers
             string LoginName = WmsWebUserInfo.GetCurrentUser().UserNo;
             ViewBag.id = model.id;
             ViewBag.UserNo = LoginName;
-            OUTASN inasn = new GenericRepository<OUTASN>(db).Get().Where(x => x.id == model.id).FirstOrDefault();
-            model.billCode = inasn != null ? inasn.cticketcode : "";
+            OUTASN outasn = new GenericRepository<OUTASN>(db).Get().Where(x => x.id == model.id).FirstOrDefault();
+            model.billCode = outasn != null ? outasn.cticketcode : "";
             ViewBag.billCode = model.billCode;
-            ViewBag.erpcode = inasn != null ? inasn.cerpcode : "";
+            ViewBag.erpcode = outasn != null ? outasn.cerpcode : "";
             ViewBag.UnitConfigName = new BaseQuery().GetConfigSNName();//工位扫描配置
             using (PDAEntities modContext = new PDAEntities())
             {
@@ -329,17 +329,17 @@ namespace WMSPDA.Controllers
         {
             TemporaryOutForm model = new TemporaryOutForm();
             model.id = id;
-            OUTASN inasn = new GenericRepository<OUTASN>(db).Get().Where(x => x.id == model.id).FirstOrDefault();
-            model.billCode = inasn != null ? inasn.cticketcode : "";
+            OUTASN outasn = new GenericRepository<OUTASN>(db).Get().Where(x => x.id == model.id).FirstOrDefault();
+            model.billCode = outasn != null ? outasn.cticketcode : "";
 
-            TemporaryOutDetail mode = new TemporaryOutDetail();
+            TemporaryOutDetail detail = new TemporaryOutDetail();
 
             List<TEMP_OUTBILL_D> TemporaryList = new GenericRepository<TEMP_OUTBILL_D>(db).Get().OrderByDescending(p => p.doutdate).Where(p => p.id.Equals(model.billCode) && p.IsTemporary == "1" && p.cstatus == "0").ToList();//用id做关联
-            mode.TemporaryList = TemporaryList;
+            detail.TemporaryList = TemporaryList;
             var asnitemsQuery = new GenericRepository<V_PDA_TemporaryOutItems>(db).Get().OrderBy(p => p.LineID);
             List<V_PDA_TemporaryOutItems> AsnItems = asnitemsQuery.Where(p => p.id.Equals(model.id) && p.qty > 0).ToList();
-            mode.AsnItems = AsnItems;
-            return Json(mode, JsonRequestBehavior.AllowGet);
+            detail.AsnItems = AsnItems;
+            return Json(detail, JsonRequestBehavior.AllowGet);
         }
 
 
@@ -496,19 +496,19 @@ namespace WMSPDA.Controllers
                 List<V_PDA_TemporaryAlloList> newlst = lst.Where(x => x.palletcode == item.Key.palletcode && x.cpositioncode == item.Key.cpositioncode).ToList();
                 if (newlst != null && newlst.Any())
                 {
-                    TemporaryAlloModels models = new TemporaryAlloModels();
-                    models.cpositioncode = item.Key.cpositioncode;
-                    models.palletcode = item.Key.palletcode;
-                    models.totalQty = Convert.ToDecimal(newlst.Sum(x => x.iqty).Value.ToString("F2"));
+                    TemporaryAlloModels palletModel = new TemporaryAlloModels();
+                    palletModel.cpositioncode = item.Key.cpositioncode;
+                    palletModel.palletcode = item.Key.palletcode;
+                    palletModel.totalQty = Convert.ToDecimal(newlst.Sum(x => x.iqty).Value.ToString("F2"));
                     if (newlst.First().cstatus == 0)
                     {
-                        models.cstatus = "未处理";
+                        palletModel.cstatus = "未处理";
                     }
                     else
                     {
-                        models.cstatus = "已确认";
+                        palletModel.cstatus = "已确认";
                     }
-                    model.Add(models);
+                    model.Add(palletModel);
                 }
             }
 
@@ -536,29 +536,29 @@ namespace WMSPDA.Controllers
                 List<V_PDA_TemporaryAlloList> newlst = lst.Where(x => x.palletcode == item.Key.palletcode && x.cpositioncode == item.Key.cpositioncode).ToList();
                 if (newlst != null && newlst.Any())
                 {
-                    TemporaryAlloModels models = new TemporaryAlloModels();
-                    models.cpositioncode = item.Key.cpositioncode;
-                    models.palletcode = item.Key.palletcode;
-                    models.totalQty = Convert.ToDecimal(newlst.Sum(x => x.iqty).Value.ToString("F2"));
+                    TemporaryAlloModels palletModel = new TemporaryAlloModels();
+                    palletModel.cpositioncode = item.Key.cpositioncode;
+                    palletModel.palletcode = item.Key.palletcode;
+                    palletModel.totalQty = Convert.ToDecimal(newlst.Sum(x => x.iqty).Value.ToString("F2"));
                     if (newlst.First().cstatus == 0)
                     {
-                        models.cstatus = "未处理";
+                        palletModel.cstatus = "未处理";
                     }
                     else
                     {
-                        models.cstatus = "已确认";
+                        palletModel.cstatus = "已确认";
                     }
 
                     if (!string.IsNullOrEmpty(txtCinvCode))
                     {
                         if (newlst.Where(x => x.cinvcode.Contains(txtCinvCode)).Any())
                         {
-                            model.Add(models);
+                            model.Add(palletModel);
                         }
                     }
                     else
                     {
-                        model.Add(models);
+                        model.Add(palletModel);
                     }
                 }
             }
