@@ -29,7 +29,7 @@ namespace WMSPDA.Repositories
                     using (FileStream fs = new FileStream(logPath + "/" + localfile, FileMode.Append))
                     {
                         StreamWriter m_streamWriter = new StreamWriter(fs);
-                        m_streamWriter.WriteLine(info.ToString());
+                        m_streamWriter.WriteLine(info);
                         m_streamWriter.Close();
                         fs.Close();
                     }
@@ -39,7 +39,7 @@ namespace WMSPDA.Repositories
                     using (FileStream fs = new FileStream(logPath + "/" + localfile, FileMode.Create))
                     {
                         StreamWriter m_streamWriter = new StreamWriter(fs);
-                        m_streamWriter.WriteLine(info.ToString());
+                        m_streamWriter.WriteLine(info);
                         m_streamWriter.Close();
                         fs.Close();
                     }
@@ -117,8 +117,7 @@ namespace WMSPDA.Repositories
                     m_strBuild.Append("新增" + m_type.Name + "\r\n");
                 }
 
-                string m_str = SerializeObject(bo);
-                m_strBuild.Append(m_str);
+                m_strBuild.Append(SerializeObject(bo));
             }
             catch (Exception ex)
             {
@@ -143,8 +142,7 @@ namespace WMSPDA.Repositories
                     m_strBuild.Append("传入的XML: " + m_type.Name + "\r\n");
                 }
 
-                string m_str = SerializeObject(bo);
-                m_strBuild.Append(m_str);
+                m_strBuild.Append(SerializeObject(bo));
             }
             catch (Exception ex)
             {
@@ -157,8 +155,7 @@ namespace WMSPDA.Repositories
         {
             try
             {
-                string m_str = SerializeObject(bo);
-                return m_str;
+                return SerializeObject(bo);
             }
             catch (Exception)
             {
