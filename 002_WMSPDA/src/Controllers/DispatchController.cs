@@ -29,32 +29,32 @@ namespace WMSPDA.Controllers
            BaseQuery baseQuery = new BaseQuery();
 
 
-           string callcartorgv = string.Empty;
+           string deviceType = string.Empty;
 
            //读取配置
-           SYS_CONFIG callcar = db.SYS_CONFIG.Where(x => x.code == "140111").FirstOrDefault();
-           SYS_CONFIG rgv = db.SYS_CONFIG.Where(x => x.code == "140112").FirstOrDefault();
+           SYS_CONFIG rgvConfig = db.SYS_CONFIG.Where(x => x.code == "140111").FirstOrDefault();
+           SYS_CONFIG carConfig = db.SYS_CONFIG.Where(x => x.code == "140112").FirstOrDefault();
 
-           if (callcar != null && callcar.config_value == "1")
+           if (rgvConfig != null && rgvConfig.config_value == "1")
            {
-               callcartorgv = "RGV";
+               deviceType = "RGV";
            }
-           else if (rgv != null && rgv.config_value == "1")
+           else if (carConfig != null && carConfig.config_value == "1")
            {
-               callcartorgv = "CAR";
+               deviceType = "CAR";
            }
 
-           List<Base_Craneconfig> lines = new DapperBaseQuery().GetLinesByType(callcartorgv);
-           List<Base_Craneconfig_Detail> sites = new DapperBaseQuery().GetSitesByType(callcartorgv);
+           List<Base_Craneconfig> lines = new DapperBaseQuery().GetLinesByType(deviceType);
+           List<Base_Craneconfig_Detail> sites = new DapperBaseQuery().GetSitesByType(deviceType);
 
-           List<Children1> chos = new List<Children1>();
+           List<Children1> lineNodes = new List<Children1>();
 
            foreach (var line in lines)
            {
-               Children1 che = new Children1();
-               che.text = line.CRANENAME;
-               che.value = line.CRANEID;
-               List<DropDownBO> doplist = new List<DropDownBO>();
+               Children1 lineNode = new Children1();
+               lineNode.text = line.CRANENAME;
+               lineNode.value = line.CRANEID;
+               List<DropDownBO> siteItems = new List<DropDownBO>();
 
                //0输送线，1储位，2提升机，3堆垛机   判断fromsite   out
                List<Base_Craneconfig_Detail> child = sites.Where(x => x.CRANEID == line.CRANEID && (x.SITETYPE == "1" || x.SITETYPE == "3") && string.IsNullOrEmpty(x.RELATIONSITE)).ToList();
@@ -62,55 +62,55 @@ namespace WMSPDA.Controllers
                {
                    foreach (Base_Craneconfig_Detail item in child)
                    {
-                       DropDownBO dodo = new DropDownBO();
-                       dodo.text = item.SITENAME;
-                       dodo.value = item.ID;
-                       doplist.Add(dodo);   
+                       DropDownBO siteItem = new DropDownBO();
+                       siteItem.text = item.SITENAME;
+                       siteItem.value = item.ID;
+                       siteItems.Add(siteItem);   
                    }
 
-                   che.children = doplist;
-                   chos.Add(che);
+                   lineNode.children = siteItems;
+                   lineNodes.Add(lineNode);
                }
            }
 
-           return Json(chos, JsonRequestBehavior.AllowGet);
+           return Json(lineNodes, JsonRequestBehavior.AllowGet);
        }
 
        [HttpGet]
        public ActionResult GetToStations(string siteid)
        {
-           List<Children1> chos = new List<Children1>();
+           List<Children1> lineNodes = new List<Children1>();
 
            Base_Craneconfig_Detail model = new DapperBaseQuery().GetSiteById(siteid);
 
            if (model != null)
            {
-               string callcartorgv = string.Empty;
+               string deviceType = string.Empty;
                //读取配置
-               SYS_CONFIG callcar = db.SYS_CONFIG.Where(x => x.code == "140111").FirstOrDefault();
-               SYS_CONFIG rgv = db.SYS_CONFIG.Where(x => x.code == "140112").FirstOrDefault();
+               SYS_CONFIG rgvConfig = db.SYS_CONFIG.Where(x => x.code == "140111").FirstOrDefault();
+               SYS_CONFIG carConfig = db.SYS_CONFIG.Where(x => x.code == "140112").FirstOrDefault();
 
-               if (callcar != null && callcar.config_value == "1")
+               if (rgvConfig != null && rgvConfig.config_value == "1")
                {
-                   callcartorgv = "RGV";
+                   deviceType = "RGV";
                }
-               else if (rgv != null && rgv.config_value == "1")
+               else if (carConfig != null && carConfig.config_value == "1")
                {
-                   callcartorgv = "CAR";
+                   deviceType = "CAR";
                }
                //当前楼层
                string currentLouCen = model.STOREY;
 
-               List<Base_Craneconfig> lines = new DapperBaseQuery().GetLinesByType(callcartorgv);
-               List<Base_Craneconfig_Detail> sites = new DapperBaseQuery().GetSitesByType(callcartorgv);
+               List<Base_Craneconfig> lines = new DapperBaseQuery().GetLinesByType(deviceType);
+               List<Base_Craneconfig_Detail> sites = new DapperBaseQuery().GetSitesByType(deviceType);
 
 
                foreach (var line in lines)
                {
-                   Children1 che = new Children1();
-                   che.text = line.CRANENAME;
-                   che.value = line.CRANEID;
-                   List<DropDownBO> doplist = new List<DropDownBO>();
+                   Children1 lineNode = new Children1();
+                   lineNode.text = line.CRANENAME;
+                   lineNode.value = line.CRANEID;
+                   List<DropDownBO> siteItems = new List<DropDownBO>();
 
                    //0输送线，1储位，2提升机，3堆垛机   判断tosite
                    List<Base_Craneconfig_Detail> child = sites.Where(x => x.CRANEID == line.CRANEID && (x.SITETYPE == "2" || x.SITETYPE == "3") && string.IsNullOrEmpty(x.RELATIONSITE) && x.STOREY != currentLouCen).ToList();
@@ -118,19 +118,19 @@ namespace WMSPDA.Controllers
                    {
                        foreach (Base_Craneconfig_Detail item in child)
                        {
-                           DropDownBO dodo = new DropDownBO();
-                           dodo.text = item.SITENAME;
-                           dodo.value = item.ID;
-                           doplist.Add(dodo);
+                           DropDownBO siteItem = new DropDownBO();
+                           siteItem.text = item.SITENAME;
+                           siteItem.value = item.ID;
+                           siteItems.Add(siteItem);
                        }
 
-                       che.children = doplist;
-                       chos.Add(che);
+                       lineNode.children = siteItems;
+                       lineNodes.Add(lineNode);
                    }
                }
            }
 
-           return Json(chos, JsonRequestBehavior.AllowGet);
+           return Json(lineNodes, JsonRequestBehavior.AllowGet);
        }
 
 

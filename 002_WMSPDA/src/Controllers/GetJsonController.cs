@@ -202,9 +202,9 @@ namespace WMSPDA.Controllers
             return Content(result);
         }
 
-        public static string ExecuteGetUrl(string postUrl)
+        public static string ExecuteGetUrl(string url)
         {
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(postUrl);
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
             request.ContentType = "application/x-www-form-urlencoded";
             request.Method = "get";
             using (System.Net.HttpWebResponse response = request.GetResponse() as System.Net.HttpWebResponse)
@@ -252,13 +252,13 @@ namespace WMSPDA.Controllers
                     var result = dtSiteInfo.AsEnumerable().Where(x => x.Field<string>("SITETYPE").Equals(siteType) && x.Field<string>("STOREY").Equals(storayBo3.value));
                     if (result != null && result.Count() > 0)
                     {
-                        Children1 Children1 = new Children1();
-                        Children1.text = dtType.Rows[k]["flag_name"].ToString();
-                        Children1.value = dtType.Rows[k]["flag_id"].ToString();
+                        Children1 typeNode = new Children1();
+                        typeNode.text = dtType.Rows[k]["flag_name"].ToString();
+                        typeNode.value = dtType.Rows[k]["flag_id"].ToString();
                         List<DropDownBO> datelist3 = new List<DropDownBO>();
                         for (int j = 0; j < dtSiteInfo.Rows.Count; j++)
                         {
-                            if (dtSiteInfo.Rows[j]["SITETYPE"].ToString().Equals(Children1.value) && dtSiteInfo.Rows[j]["STOREY"].ToString().Equals(storayBo3.value))
+                            if (dtSiteInfo.Rows[j]["SITETYPE"].ToString().Equals(typeNode.value) && dtSiteInfo.Rows[j]["STOREY"].ToString().Equals(storayBo3.value))
                             {
                                 DropDownBO dataBO = new DropDownBO();
                                 dataBO.text = dtSiteInfo.Rows[j]["SITENAME"].ToString();
@@ -266,8 +266,8 @@ namespace WMSPDA.Controllers
                                 datelist3.Add(dataBO);
                             }
                         }
-                        Children1.children = datelist3;
-                        datelist2.Add(Children1);
+                        typeNode.children = datelist3;
+                        datelist2.Add(typeNode);
                     }
                 }
                 storayBo3.children = datelist2;
@@ -532,19 +532,19 @@ namespace WMSPDA.Controllers
             System.Data.DataTable dtDevice = basequery.GetCrane(devicetype);
             System.Data.DataTable dtSiteInfo = basequery.GetSite(devicetype);
 
-            List<Children1> DattList = new List<Children1>();
+            List<Children1> craneNodes = new List<Children1>();
             for (int i = 0; i < dtDevice.Rows.Count; i++)
             {
-                Children1 Children1 = new Children1();
-                Children1.text = dtDevice.Rows[i]["cranename"].ToString();
-                Children1.value = dtDevice.Rows[i]["CRANEID"].ToString();
+                Children1 craneNode = new Children1();
+                craneNode.text = dtDevice.Rows[i]["cranename"].ToString();
+                craneNode.value = dtDevice.Rows[i]["CRANEID"].ToString();
                 List<DropDownBO> datelist = new List<DropDownBO>();
 
                 for (int j = 0; j < dtSiteInfo.Rows.Count; j++)
                 {
                     string CRANEID = dtSiteInfo.Rows[j]["CRANEID"].ToString();
-                    var result = dtDevice.AsEnumerable().Where(x => x.Field<string>("CRANEID").Equals(CRANEID) && x.Field<string>("CRANEID").Equals(Children1.value));
-                    if (result != null && result.Count() > 0 && dtSiteInfo.Rows[j]["CRANEID"].ToString().Equals(Children1.value))
+                    var result = dtDevice.AsEnumerable().Where(x => x.Field<string>("CRANEID").Equals(CRANEID) && x.Field<string>("CRANEID").Equals(craneNode.value));
+                    if (result != null && result.Count() > 0 && dtSiteInfo.Rows[j]["CRANEID"].ToString().Equals(craneNode.value))
                     {
                         DropDownBO modelbo = new DropDownBO();
                         modelbo.text = dtSiteInfo.Rows[j]["SITENAME"].ToString();
@@ -552,11 +552,11 @@ namespace WMSPDA.Controllers
                         datelist.Add(modelbo);
                     }
                 }
-                Children1.children = datelist;
-                DattList.Add(Children1);
+                craneNode.children = datelist;
+                craneNodes.Add(craneNode);
             }
 
-            return Json(DattList, JsonRequestBehavior.AllowGet);
+            return Json(craneNodes, JsonRequestBehavior.AllowGet);
         }
 
         /// <summary>

@@ -36,7 +36,6 @@ namespace WMSPDA.Controllers
         {
             ViewBag.UserNo = WmsWebUserInfo.GetCurrentUser().UserNo;
 
-            var t = WmsWebUserInfo.GetCurrentUser().UserNo;
             var msList = new GenericRepository<V_PDA_QueryINASSIT>(db).Get().OrderBy(p => p.CTICKETCODE);
             ViewBag.CurrendIndex = 1;
 
@@ -56,7 +55,6 @@ namespace WMSPDA.Controllers
         {
             ViewBag.UserNo = WmsWebUserInfo.GetCurrentUser().UserNo;
 
-            var t = WmsWebUserInfo.GetCurrentUser().UserNo;
             var msList = new GenericRepository<V_PDA_AllocateList>(db).Get().OrderByDescending(p => p.DCREATETIME).ThenByDescending(p => p.CTICKETCODE);
             ViewBag.CurrendIndex = 1;
 
@@ -72,7 +70,6 @@ namespace WMSPDA.Controllers
         [Authentication]
         public ActionResult InAllocateListSearch(string txtCticketCode, string txtErpCode, string txtCinvCode, int CurrendIndex)
         {
-            var t = WmsWebUserInfo.GetCurrentUser().UserNo;
             var msList = new GenericRepository<V_PDA_AllocateList>(db).Get().OrderByDescending(p => p.DCREATETIME).ThenByDescending(p => p.CTICKETCODE).Where(p => true);
 
             if (!String.IsNullOrEmpty(txtCticketCode))
@@ -128,7 +125,6 @@ namespace WMSPDA.Controllers
         [Authentication]
         public ActionResult INAllocateSearchTab2(string cticketcode, int CurrendIndex)
         {
-            var t = WmsWebUserInfo.GetCurrentUser().UserNo;
             var msList1 = new GenericRepository<V_PDA_STOCK_ALLO_SCAN_D>(db).Get().OrderBy(p => p.CINVCODE).Where(p => p.cticketcode.Equals(cticketcode));
 
             List<V_PDA_STOCK_ALLO_SCAN_D> msEntity1 = GetPageSize(msList1, PageSize, CurrendIndex).ToList();//分页结果

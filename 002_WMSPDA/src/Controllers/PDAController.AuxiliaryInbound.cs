@@ -26,50 +26,50 @@ namespace WMSPDA.Controllers
         /// </summary>
         public ActionResult ScanInAssitInfo(string cticketcode, string iacticketcode, string flag, int row)
         {
-            Dapper_PDA_V_InAssitScan asmode = new Dapper_PDA_V_InAssitScan();
-            Dapper_PDA_V_InAssitScan anasscan = new Dapper_PDA_V_InAssitScan();
-            anasscan.acticketcode = cticketcode;
-            anasscan.asncticketcode = iacticketcode;
-            List<Dapper_PDA_V_InAssitScan> asscanlist = dapperquery.GetInAssitScanDetails(anasscan).Where(x => x.bz.Equals(0)).ToList();
+            Dapper_PDA_V_InAssitScan scanRow = new Dapper_PDA_V_InAssitScan();
+            Dapper_PDA_V_InAssitScan queryModel = new Dapper_PDA_V_InAssitScan();
+            queryModel.acticketcode = cticketcode;
+            queryModel.asncticketcode = iacticketcode;
+            List<Dapper_PDA_V_InAssitScan> asscanlist = dapperquery.GetInAssitScanDetails(queryModel).Where(x => x.bz.Equals(0)).ToList();
             int resultcount = asscanlist.Count;
             if (!string.IsNullOrEmpty(flag) && resultcount > 1)
             {
                 if (flag == "L" && row > 1)
                 {
-                    asmode = asscanlist.Where(x => x.rownum < row).OrderByDescending(x => x.rownum).FirstOrDefault();
+                    scanRow = asscanlist.Where(x => x.rownum < row).OrderByDescending(x => x.rownum).FirstOrDefault();
                 }
                 else if (flag == "L" && row == 1)
                 {
-                    asmode = asscanlist.Where(x => x.rownum.Equals(resultcount)).FirstOrDefault();
+                    scanRow = asscanlist.Where(x => x.rownum.Equals(resultcount)).FirstOrDefault();
                 }
                 else if (flag == "N" && row < resultcount)
                 {
-                    asmode = asscanlist.Where(x => x.rownum > row).FirstOrDefault();
+                    scanRow = asscanlist.Where(x => x.rownum > row).FirstOrDefault();
                 }
                 else if (flag == "N" && row == resultcount)
                 {
-                    asmode = asscanlist.Where(x => x.rownum.Equals(1)).FirstOrDefault();
+                    scanRow = asscanlist.Where(x => x.rownum.Equals(1)).FirstOrDefault();
                 }
                 else
                 {
-                    asmode = asscanlist.Where(x => x.rownum.Equals(row)).FirstOrDefault();
+                    scanRow = asscanlist.Where(x => x.rownum.Equals(row)).FirstOrDefault();
                 }
             }
             else
             {
-                asmode = asscanlist.FirstOrDefault();
+                scanRow = asscanlist.FirstOrDefault();
             }
-            if (asmode != null)
+            if (scanRow != null)
             {
-                ViewBag.ids = asmode.ids;
-                ViewBag.asncticketcode = asmode.asncticketcode;
-                ViewBag.row = asmode.rownum;
+                ViewBag.ids = scanRow.ids;
+                ViewBag.asncticketcode = scanRow.asncticketcode;
+                ViewBag.row = scanRow.rownum;
             }
             else
             {
                 ViewBag.row = row;
             }
-            return Json(asmode, JsonRequestBehavior.AllowGet);
+            return Json(scanRow, JsonRequestBehavior.AllowGet);
         }
 
         public ActionResult DeleteTempAllocate_D(string ids)
@@ -158,20 +158,20 @@ namespace WMSPDA.Controllers
             var dbSetINA = repINA.Get();
             var dbSetINADND = repINASND.Get();
 
-            Expression<Func<INASSIT, string>> OutReceiptKey = p => p.id;
-            Expression<Func<INASSIT_D, string>> InaKey = d => d.id;
+            Expression<Func<INASSIT, string>> assitKey = p => p.id;
+            Expression<Func<INASSIT_D, string>> assitDetailKey = d => d.id;
 
             //单据编码
-            string assitCode = dbSetINA.Join(dbSetINADND, OutReceiptKey, InaKey, (p, d) => new { p, d }).Where(h => h.d.ids.Equals(ids)).Select(h => h.p.cticketcode).FirstOrDefault();
+            string assitCode = dbSetINA.Join(dbSetINADND, assitKey, assitDetailKey, (p, d) => new { p, d }).Where(h => h.d.ids.Equals(ids)).Select(h => h.p.cticketcode).FirstOrDefault();
 
             var queryAssitASND = new GenericRepository<V_PDA_QueryINASND>(db).Get().OrderBy(p => p.cticketcode).Where(p => p.cticketcode.Equals(asncode));
             var queryAssitAll = new GenericRepository<V_PDA_Inassit_All>(db).Get().OrderBy(p => p.cticketcode).Where(p => p.cticketcode.Equals(assitCode));
-            var queryGenPack_Bill_D = new GenericRepository<V_PDA_QueryTEMP_InBill_D>(db).Get().OrderBy(p => p.id).Where(p => p.id.Equals(asncode));
+            var queryTempInBillD = new GenericRepository<V_PDA_QueryTEMP_InBill_D>(db).Get().OrderBy(p => p.id).Where(p => p.id.Equals(asncode));
 
 
             List<V_PDA_QueryINASND> lstData = GetPageSize(queryAssitASND, PageSize, 1).ToList();
             List<V_PDA_Inassit_All> lstInAll = GetPageSize(queryAssitAll, PageSize, 1).ToList();
-            List<V_PDA_QueryTEMP_InBill_D> lstTemp = GetPageSize(queryGenPack_Bill_D, PageSize, 1).ToList();
+            List<V_PDA_QueryTEMP_InBill_D> lstTemp = GetPageSize(queryTempInBillD, PageSize, 1).ToList();
             return View("IN/INASN", Tuple.Create(lstData.ToList(), lstInAll.ToList(), lstTemp.ToList()));
         }
 

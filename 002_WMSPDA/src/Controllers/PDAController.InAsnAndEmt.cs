@@ -19,7 +19,6 @@ namespace WMSPDA.Controllers
         public ActionResult InAsnAndEMT(string UserNo)
         {
             ViewBag.UserNo = WmsWebUserInfo.GetCurrentUser().UserNo;
-            string UserNoCurrrent = WmsWebUserInfo.GetCurrentUser().UserNo;
             var result = new GenericRepository<V_EMT_INASNList>(db).Get().OrderByDescending(p => p.CTICKETCODE);
             var resultemt = new GenericRepository<V_EMT_INEMTList>(db).Get().OrderByDescending(p => p.CTICKETCODE);
             ViewBag.CurrendIndex = 1;

@@ -45,7 +45,6 @@ namespace WMSPDA.Controllers {
         [Authentication]
         public ActionResult InAsnDetailSearch(string iacticketcode, int CurrendIndex)
         {
-            string username = WmsWebUserInfo.GetCurrentUser().UserNo;
             int TotalCount = 0;
             ViewBag.CurrendIndex = CurrendIndex;
             var details = dapperquery.GetInAsnDetails(new Dapper_PDA_V_InAsnList() { cticketcode = iacticketcode }, PageSize, CurrendIndex, out TotalCount).ToList();
@@ -63,7 +62,6 @@ namespace WMSPDA.Controllers {
         [Authentication]
         public ActionResult InBillDetailSearch(string iacticketcode, int CurrendIndex)
         {
-            string username = WmsWebUserInfo.GetCurrentUser().UserNo;
             int TotalCount = 0;
             ViewBag.CurrendIndex = CurrendIndex;
             var temptables = dapperquery.GetTempInbillDetails(new Dapper_TEMP_INBILL_D() { id = iacticketcode }, PageSize, CurrendIndex, out TotalCount).ToList();

@@ -28,11 +28,11 @@ namespace WMSPDA.Controllers
             ViewBag.erpcode = cerpcode;
             ViewBag.cinvcode = cinvcode;
             ViewBag.UnitConfigName = new BaseQuery().GetConfigSNName();
-            var configMixSite = db.SYS_CONFIG.Where(x => x.code == "145001")
+            var remnantConfig = db.SYS_CONFIG.Where(x => x.code == "145001")
                 .FirstOrDefault();
-            if (configMixSite != null && !string.IsNullOrEmpty(configMixSite.config_value))
+            if (remnantConfig != null && !string.IsNullOrEmpty(remnantConfig.config_value))
             {
-                ViewBag.isremnant = configMixSite.config_value;
+                ViewBag.isremnant = remnantConfig.config_value;
             }else
             {
                 ViewBag.isremnant = "0";
@@ -51,7 +51,7 @@ namespace WMSPDA.Controllers
             Message = SqlDBHelp.ExecuteScalar(sqlstr);
             if(Message.Trim().StartsWith("InAsn"))
             {
-               return View("IN/INBillPick", repositorEMT.Get().OrderBy(p => p.EMTTIME).Where(p =>(p.CTICKETCODE.Contains(cticket)|| p.CTICKETCODE.Contains(Message)) && p.EMTUSERNO.Equals(strUserCode))); ;
+               return View("IN/INBillPick", repositorEMT.Get().OrderBy(p => p.EMTTIME).Where(p =>(p.CTICKETCODE.Contains(cticket)|| p.CTICKETCODE.Contains(Message)) && p.EMTUSERNO.Equals(strUserCode)));
             }
             else
             {

@@ -33,27 +33,27 @@ namespace WMSPDA.Controllers
             ViewBag.ids = ids;
             ViewBag.asncode = asncode;
 
-            IQueryable<V_EMT_INASNList> answer =
+            IQueryable<V_EMT_INASNList> query =
                  new GenericRepository<V_EMT_INASNList>(db).
                    Get().
                    Select(p => p);
 
             if (!String.IsNullOrEmpty(asncode))
             {
-                answer = answer.Where(x=>!String.IsNullOrEmpty(x.CTICKETCODE)&&x.CTICKETCODE.Contains(asncode));
+                query = query.Where(x=>!String.IsNullOrEmpty(x.CTICKETCODE)&&x.CTICKETCODE.Contains(asncode));
             }
 
             if (!String.IsNullOrEmpty(erpcode))
             {
-                answer = answer.Where(x => !String.IsNullOrEmpty(x.ERPCODE) && x.ERPCODE.Contains(erpcode));
+                query = query.Where(x => !String.IsNullOrEmpty(x.ERPCODE) && x.ERPCODE.Contains(erpcode));
             }
 
             if (!String.IsNullOrEmpty(itype))
             {
-                answer = answer.Where(x => !String.IsNullOrEmpty(x.extend1) && x.extend1.Equals(itype));
+                query = query.Where(x => !String.IsNullOrEmpty(x.extend1) && x.extend1.Equals(itype));
             }
 
-            var query1 = GetPageSize(answer.OrderByDescending(x => x.DCREATETIME), PageSize, CurrendIndex).ToList();
+            var query1 = GetPageSize(query.OrderByDescending(x => x.DCREATETIME), PageSize, CurrendIndex).ToList();
 
             return Json(query1, JsonRequestBehavior.AllowGet);
         }
@@ -69,21 +69,21 @@ namespace WMSPDA.Controllers
             ViewBag.ids = ids;
             ViewBag.asncode = asncode;
 
-            IQueryable<V_EMT_INEMTList> answer =
+            IQueryable<V_EMT_INEMTList> query =
                  new GenericRepository<V_EMT_INEMTList>(db).
                    Get().
                    Select(p => p);
 
             if (!String.IsNullOrEmpty(asncode))
             {
-                answer = answer.Where(x=>!String.IsNullOrEmpty(x.CTICKETCODE) && x.CTICKETCODE.Contains(asncode));
+                query = query.Where(x=>!String.IsNullOrEmpty(x.CTICKETCODE) && x.CTICKETCODE.Contains(asncode));
             }
             
             if (!String.IsNullOrEmpty(erpcode))
             {
-                answer = answer.Where(x=>!String.IsNullOrEmpty(x.ERPCODE) && x.ERPCODE.Contains(erpcode));
+                query = query.Where(x=>!String.IsNullOrEmpty(x.ERPCODE) && x.ERPCODE.Contains(erpcode));
             }
-            var query1 = GetPageSize(answer.OrderByDescending(p => p.CREATERTIME), PageSize, CurrendIndex).ToList();
+            var query1 = GetPageSize(query.OrderByDescending(p => p.CREATERTIME), PageSize, CurrendIndex).ToList();
             return Json(query1, JsonRequestBehavior.AllowGet);
         }
         #endregion

@@ -1,4 +1,3 @@
-#define DEBUG
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -37,14 +36,14 @@ namespace WMSPDA.Controllers
             {
                 IGenericRepository<ALLOCATE> alloService = new GenericRepository<ALLOCATE>(db);
                 IGenericRepository<ALLOCATE_D> alloDService = new GenericRepository<ALLOCATE_D>(db);
-                var asntt = alloService.Get().Join(
+                var allocateDetail = alloService.Get().Join(
                        alloDService.Get(),
                        p => p.id,
                        d => d.id,
                        (p, d) => new { p, d })
                     .Where(h => h.p.cticketcode.Equals(cticketCode) && h.d.cinvcode.Equals(cinvcode))
                     .Select(h => h.d).FirstOrDefault();
-                ViewBag.ids = asntt?.ids;
+                ViewBag.ids = allocateDetail?.ids;
             }
             IGenericRepository<V_PDA_ALLOCATE_EditShow> repository = new GenericRepository<V_PDA_ALLOCATE_EditShow>(db);
             var model = repository.Get().OrderBy(p => p.CINVCODE).Where(p => p.CTICKETCODE == cticketCode);
@@ -64,7 +63,7 @@ namespace WMSPDA.Controllers
             return View("Allocate/InAllocate_DEdit", model);
         }
         /// <summary>
-        /// 调拨出库 - 登录
+        /// 登录
         /// </summary>
         /// <returns></returns>
         public ActionResult Login()
@@ -87,7 +86,7 @@ namespace WMSPDA.Controllers
             return View("Login", languageModel);
         }
         /// <summary>
-        /// 调拨出库 - 首页
+        /// 首页
         /// </summary>
         /// <returns></returns>
         [Authentication]
@@ -112,9 +111,9 @@ namespace WMSPDA.Controllers
             string UserNo = WmsWebUserInfo.GetCurrentUser().UserNo;
             string errText = string.Empty;
             string Pretrun_Value = string.Empty;
-            string ICSPCommitLogName = "Proc_Save_Allo_StockScan";
+            string procName = "Proc_Save_Allo_StockScan";
 
-            DBLog.Log("" + ICSPCommitLogName + "执行时间：" + DateTime.Now.ToString());
+            DBLog.Log("" + procName + "执行时间：" + DateTime.Now.ToString());
             DBLog.Log("asncode=" + allocateCode
                 + ",assitIds=" + ids
                 + ",cpositioncode=" + cpositioncodeFrom
@@ -167,7 +166,6 @@ namespace WMSPDA.Controllers
             string UserNo = WmsWebUserInfo.GetCurrentUser().UserNo;
             string errText = string.Empty;
             string Pretrun_Value = string.Empty;
-            string ICSPCommitLogName = "Proc_Save_Allo_StockScan";
             string TicketCode = new WMSPDA.Business.Base.BaseQuery().CreateNO("ALLOCATE");
             var proc = new Proc_Save_Allo_StockScan()
             {

@@ -114,9 +114,9 @@ namespace WMSPDA.Controllers
         [HttpGet]
         public ActionResult DeleteTempINBill_D(string ids, string cticketcode)
         {
-            SPReturnInfo resut = new SPReturnInfo();
-            resut.Info = string.Empty;
-            resut.Status = string.Empty;
+            SPReturnInfo result = new SPReturnInfo();
+            result.Info = string.Empty;
+            result.Status = string.Empty;
             try
             {
                 string UserNo = WmsWebUserInfo.GetCurrentUser().UserNo;
@@ -139,8 +139,8 @@ namespace WMSPDA.Controllers
                     model.P_UserNo = UserNo;
                     model.Execute();
 
-                    resut.Info = model.P_INFOTEXT;
-                    resut.Status = model.P_ReturnValue.ToString();
+                    result.Info = model.P_INFOTEXT;
+                    result.Status = model.P_ReturnValue.ToString();
                 }
                 else//传统模式
                 {
@@ -150,17 +150,17 @@ namespace WMSPDA.Controllers
                     model.P_UserNo = UserNo;
                     model.Execute();
 
-                    resut.Info = model.P_INFOTEXT;
-                    resut.Status = model.P_ReturnValue.ToString();
+                    result.Info = model.P_INFOTEXT;
+                    result.Status = model.P_ReturnValue.ToString();
                 }
             }
             catch (Exception)
             {
-                resut.Info = Resources.Lang.PDA_Common_Tips_DeleteFailed + resut.Info;
-                resut.Status = "1";
+                result.Info = Resources.Lang.PDA_Common_Tips_DeleteFailed + result.Info;
+                result.Status = "1";
             }
 
-            return Json(resut, JsonRequestBehavior.AllowGet);
+            return Json(result, JsonRequestBehavior.AllowGet);
         }
 
         #endregion
@@ -246,7 +246,6 @@ namespace WMSPDA.Controllers
             string strsReturn = string.Empty;
             strsReturn = SqlDBHelp.ExecuteScalar(sqlSn);
             string code = "0";
-            SNInfo snmodel = new SNInfo();
 
             if (!string.IsNullOrEmpty(strsReturn))
             {
@@ -289,7 +288,6 @@ namespace WMSPDA.Controllers
             string userno = WmsWebUserInfo.GetCurrentUser().UserNo;
             var batchGuid = Guid.NewGuid().ToString();
             int ret = 0;
-            string ss = string.Empty;
             string retmessage = string.Empty;
             SPReturnInfo result = new SPReturnInfo();
             if (parameter == null)
@@ -316,7 +314,6 @@ namespace WMSPDA.Controllers
                     };
                     save.Execute();
                     retmessage = save.errText.Replace("\\r\\n", "\n");
-                    ss = save.P_return_Value.ToString();
                     if (save.P_return_Value.ToString() != "0")
                     {
                         ret = 1;
@@ -521,7 +518,7 @@ namespace WMSPDA.Controllers
         #endregion
 
 
-        #region 中央领取补货助手
+        #region 辅材到货列表
 
         [Authentication]
         public ActionResult InAssitList(string UserNo)

@@ -58,8 +58,8 @@ namespace WMSPDA.Controllers
             IQueryable<V_OUTMIXED_JF_List> query = new GenericRepository<V_OUTMIXED_JF_List>(db).Get().OrderBy(p => p.ROWNUM).Where(p => true);
 
             ViewBag.CurrendIndex = 1;
-            List<V_OUTMIXED_JF_List> myAccountList = GetPageSize(query, PageSize, 1).ToList();
-            return View("ToUsed", myAccountList);
+            List<V_OUTMIXED_JF_List> list = GetPageSize(query, PageSize, 1).ToList();
+            return View("ToUsed", list);
         }
         /// <summary>
         /// 已出去返架查询
@@ -84,8 +84,8 @@ namespace WMSPDA.Controllers
 
        
             ViewBag.CurrendIndex = CurrendIndex;
-            List<V_OUTMIXED_JF_List> myAccountList = GetPageSize(query, PageSize, CurrendIndex).ToList();
-            return Json(myAccountList, JsonRequestBehavior.AllowGet);
+            List<V_OUTMIXED_JF_List> list = GetPageSize(query, PageSize, CurrendIndex).ToList();
+            return Json(list, JsonRequestBehavior.AllowGet);
         }
         #endregion
 
@@ -105,8 +105,8 @@ namespace WMSPDA.Controllers
             }
 
            
-            List<V_OUTMIXED_JF_Detials_List> myAccountList = GetPageSize(query, PageSize, 1).ToList();
-            return View("ToUsedDetials", myAccountList);
+            List<V_OUTMIXED_JF_Detials_List> list = GetPageSize(query, PageSize, 1).ToList();
+            return View("ToUsedDetials", list);
         }
         /// <summary>
         /// 已出去返架明细查询
@@ -132,8 +132,8 @@ namespace WMSPDA.Controllers
             }
             ViewBag.ERPCODE = erpcode;
             ViewBag.CurrendIndex = CurrendIndex;
-            List<V_OUTMIXED_JF_Detials_List> myAccountList = GetPageSize(query, PageSize, CurrendIndex).ToList();
-            return Json(myAccountList, JsonRequestBehavior.AllowGet);
+            List<V_OUTMIXED_JF_Detials_List> list = GetPageSize(query, PageSize, CurrendIndex).ToList();
+            return Json(list, JsonRequestBehavior.AllowGet);
         }
         #endregion
 
@@ -175,7 +175,7 @@ namespace WMSPDA.Controllers
         [HttpGet]
         public ActionResult CreateDispatch(CallCarBO bo)
         {
-            SPReturnBO SPReturnBO = new SPReturnBO();
+            SPReturnBO result = new SPReturnBO();
             string strJson = Common.Json.Json.SerializeObject(bo);
 
             logger.Info("开始执行CreateDispatch方法（手动叫车）:" + DateTime.Now.ToString());
@@ -187,19 +187,19 @@ namespace WMSPDA.Controllers
             {
                 if (!string.IsNullOrEmpty(bo.PackageNO) && !string.IsNullOrEmpty(bo.BeginSiteCode) && !string.IsNullOrEmpty(bo.EndSiteCode))
                 {
-                    PROC_CreateDispatch PROC_CreateDispatch = new PROC_CreateDispatch();
-                    PROC_CreateDispatch.P_PackageNO = string.IsNullOrEmpty(bo.PackageNO) ? "" : bo.PackageNO;
+                    PROC_CreateDispatch proc = new PROC_CreateDispatch();
+                    proc.P_PackageNO = string.IsNullOrEmpty(bo.PackageNO) ? "" : bo.PackageNO;
                     string strUserNo = WmsWebUserInfo.GetCurrentUser().UserNo;
-                    PROC_CreateDispatch.P_UserNo = string.IsNullOrEmpty(strUserNo) ? "" : strUserNo;
-                    PROC_CreateDispatch.P_TYpe = string.IsNullOrEmpty(bo.Type) ? "" : bo.Type;
-                    PROC_CreateDispatch.P_SourceCode = string.IsNullOrEmpty(bo.SourceCode) ? "" : bo.SourceCode;
-                    PROC_CreateDispatch.P_BeginSiteCode = bo.BeginSiteCode;
-                    PROC_CreateDispatch.P_EndSiteCode = bo.EndSiteCode;
-                    PROC_CreateDispatch.Execute();
-                    SPReturnBO.ErrorMessage = PROC_CreateDispatch.ErrText;
-                    SPReturnBO.ReturnValue = PROC_CreateDispatch.P_Return_Value.ToString();
+                    proc.P_UserNo = string.IsNullOrEmpty(strUserNo) ? "" : strUserNo;
+                    proc.P_TYpe = string.IsNullOrEmpty(bo.Type) ? "" : bo.Type;
+                    proc.P_SourceCode = string.IsNullOrEmpty(bo.SourceCode) ? "" : bo.SourceCode;
+                    proc.P_BeginSiteCode = bo.BeginSiteCode;
+                    proc.P_EndSiteCode = bo.EndSiteCode;
+                    proc.Execute();
+                    result.ErrorMessage = proc.ErrText;
+                    result.ReturnValue = proc.P_Return_Value.ToString();
 
-                    if (SPReturnBO.ReturnValue == "0" && !string.IsNullOrEmpty(bo.SourceCode))
+                    if (result.ReturnValue == "0" && !string.IsNullOrEmpty(bo.SourceCode))
                     {
                         db.Database.ExecuteSqlCommand(" UPDATE dbo.OUTMIXED SET CSTATUS='2' WHERE MIXEDCODE={0} ", bo.SourceCode);
                     }
@@ -207,18 +207,18 @@ namespace WMSPDA.Controllers
                 }
                 else
                 {
-                    SPReturnBO.ReturnValue = "1";
+                    result.ReturnValue = "1";
                      if(string.IsNullOrEmpty(bo.PackageNO))
                      {
-                        SPReturnBO.ErrorMessage = Resources.Lang.PDA_Common_Tips_NeedPalletCode;
+                        result.ErrorMessage = Resources.Lang.PDA_Common_Tips_NeedPalletCode;
                      }
                     if (string.IsNullOrEmpty(bo.BeginSiteCode))
                     {
-                        SPReturnBO.ErrorMessage = Resources.Lang.PDA_Common_Tips_BeginPositionCannotEmpty;
+                        result.ErrorMessage = Resources.Lang.PDA_Common_Tips_BeginPositionCannotEmpty;
                     }
                     if (string.IsNullOrEmpty(bo.EndSiteCode))
                     {
-                        SPReturnBO.ErrorMessage = Resources.Lang.PDA_Common_Tips_EndPositionCannotEmpty;
+                        result.ErrorMessage = Resources.Lang.PDA_Common_Tips_EndPositionCannotEmpty;
                     }
                 }
             }
@@ -226,11 +226,11 @@ namespace WMSPDA.Controllers
             {
                 logger.Info("安卓手动叫车异常时间:" + DateTime.Now.ToString());
                 logger.Info("异常:" + ex.Message.ToString());
-                SPReturnBO.ErrorMessage = ex.Message;
-                SPReturnBO.ReturnValue = "1";
+                result.ErrorMessage = ex.Message;
+                result.ReturnValue = "1";
             }
 
-            return Json(SPReturnBO, JsonRequestBehavior.AllowGet);
+            return Json(result, JsonRequestBehavior.AllowGet);
         }
         #region WCS任务处理情况
 
@@ -245,8 +245,8 @@ namespace WMSPDA.Controllers
             ViewBag.fromPage = fromPage;
             ViewBag.id = id;
             ViewBag.code = code;
-            List<V_WCS_TaskProcess> myAccountList = GetPageSize(query, PageSize, 1).ToList();
-            return View("TaskProcessList", myAccountList);
+            List<V_WCS_TaskProcess> list = GetPageSize(query, PageSize, 1).ToList();
+            return View("TaskProcessList", list);
         }
         /// <summary>
         /// WCS任务处理情况搜索
@@ -268,8 +268,8 @@ namespace WMSPDA.Controllers
                 query = query.Where(x => !string.IsNullOrEmpty(x.PACKAGENO) && x.PACKAGENO.Contains(txtPallecode));
             }
             ViewBag.CurrendIndex = CurrendIndex;
-            List<V_WCS_TaskProcess> myAccountList = GetPageSize(query, PageSize, CurrendIndex).ToList();
-            return Json(myAccountList, JsonRequestBehavior.AllowGet);
+            List<V_WCS_TaskProcess> list = GetPageSize(query, PageSize, CurrendIndex).ToList();
+            return Json(list, JsonRequestBehavior.AllowGet);
         }
 
         #endregion
@@ -299,8 +299,8 @@ namespace WMSPDA.Controllers
             }
 
      
-            List<V_QuickMIXED> myAccountList = query.ToList();
-            return Json(myAccountList, JsonRequestBehavior.AllowGet);
+            List<V_QuickMIXED> list = query.ToList();
+            return Json(list, JsonRequestBehavior.AllowGet);
         }
 
         /// <summary>
