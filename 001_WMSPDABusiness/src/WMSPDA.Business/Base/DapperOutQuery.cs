@@ -29,46 +29,46 @@ namespace WMSPDA.Business.Base
             total = 0;
 
             //出货类型用字典处理（就不会有权限了）
-            string sbSql = " SELECT vl.* from V_PDA_OutAssitList vl \r\n                            inner join UserFunction uf on uf.extend1 = vl.itype\r\n                            where uf.userno = @useno ";
+            string sql = " SELECT vl.* from V_PDA_OutAssitList vl \r\n                            inner join UserFunction uf on uf.extend1 = vl.itype\r\n                            where uf.userno = @useno ";
 
-            string sbSqlCount = @" SELECT count(1) from V_PDA_OutAssitList vl 
+            string countSql = @" SELECT count(1) from V_PDA_OutAssitList vl 
                                  inner join UserFunction uf on uf.extend1 = vl.itype
                                  where uf.userno = @useno ";
 
             if (!string.IsNullOrEmpty(whereObject.cerpcode)) 
             {
                 whereObject.cerpcode = "%" + whereObject.cerpcode + "%";
-                sbSql += " and vl.cerpcode like @cerpcode ";
-                sbSqlCount += " and vl.cerpcode like @cerpcode ";
+                sql += " and vl.cerpcode like @cerpcode ";
+                countSql += " and vl.cerpcode like @cerpcode ";
             }
 
             //强制中断需要筛选条件
             if (isForce) 
             {
-                sbSql += " and exists (select 1 from outassit os where os.coutasnid = vl.id and os.cstatus in ('0','1')) ";
-                sbSqlCount += " and exists (select 1 from outassit os where os.coutasnid = vl.id and os.cstatus in ('0','1')) ";
+                sql += " and exists (select 1 from outassit os where os.coutasnid = vl.id and os.cstatus in ('0','1')) ";
+                countSql += " and exists (select 1 from outassit os where os.coutasnid = vl.id and os.cstatus in ('0','1')) ";
             }
 
             if (!string.IsNullOrEmpty(whereObject.cticketcode)) 
             {
                 whereObject.cticketcode = "%" + whereObject.cticketcode + "%";
-                sbSql += " and vl.cticketcode like @cticketcode ";
-                sbSqlCount += " and vl.cticketcode like @cticketcode ";
+                sql += " and vl.cticketcode like @cticketcode ";
+                countSql += " and vl.cticketcode like @cticketcode ";
             }
 
             if (!string.IsNullOrEmpty(whereObject.itype)) 
             {
-                sbSql += " and vl.itype = @itype ";
-                sbSqlCount += " and vl.itype = @itype ";
+                sql += " and vl.itype = @itype ";
+                countSql += " and vl.itype = @itype ";
             }
 
-            sbSql += " ORDER BY vl.dcreatetime desc ";
+            sql += " ORDER BY vl.dcreatetime desc ";
 
             var param = new DynamicParameters(whereObject);
             param.Add("useno", useno);
 
-            var res = DapperHelper.QuerySpliter<V_PDA_OutAssitList>(sbSql, pageSize, pageIndex, param);
-            total = DapperHelper.GetTotal(sbSqlCount, param);
+            var res = DapperHelper.QuerySpliter<V_PDA_OutAssitList>(sql, pageSize, pageIndex, param);
+            total = DapperHelper.GetTotal(countSql, param);
             return res;
         }
 
@@ -81,16 +81,15 @@ namespace WMSPDA.Business.Base
         /// <returns></returns>
         public IEnumerable<V_PDA_QueryOutASND> SearchAsnDetail(string asncode, int pageSize, int pageIndex)
         {
-            string sbSql = " SELECT vl.* from V_PDA_QueryOutASND vl where 1=1 ";
+            string sql = " SELECT vl.* from V_PDA_QueryOutASND vl where 1=1 ";
 
             if (!string.IsNullOrEmpty(asncode))
             {
-                sbSql += " and vl.cticketcode = @asncode ";
+                sql += " and vl.cticketcode = @asncode ";
             }
-            sbSql += " ORDER BY vl.cinvcode  ";
+            sql += " ORDER BY vl.cinvcode  ";
 
-            var res = DapperHelper.QuerySpliter<V_PDA_QueryOutASND>(sbSql, pageSize, pageIndex, new { asncode });
-            return res;
+            return DapperHelper.QuerySpliter<V_PDA_QueryOutASND>(sql, pageSize, pageIndex, new { asncode });
         }
 
         /// <summary>
@@ -102,16 +101,15 @@ namespace WMSPDA.Business.Base
         /// <returns></returns>
         public IEnumerable<V_PDA_OutAssit_All> SearchAssitDetail(string asncode, int pageSize, int pageIndex)
         {
-            string sbSql = " SELECT vl.* from V_PDA_OutAssit_All vl where 1=1 ";
+            string sql = " SELECT vl.* from V_PDA_OutAssit_All vl where 1=1 ";
 
             if (!string.IsNullOrEmpty(asncode))
             {
-                sbSql += " and vl.asncticketcode = @asncode ";
+                sql += " and vl.asncticketcode = @asncode ";
             }
-            sbSql += " ORDER BY vl.cticketcode,vl.cinvcode  ";
+            sql += " ORDER BY vl.cticketcode,vl.cinvcode  ";
 
-            var res = DapperHelper.QuerySpliter<V_PDA_OutAssit_All>(sbSql, pageSize, pageIndex, new { asncode });
-            return res;
+            return DapperHelper.QuerySpliter<V_PDA_OutAssit_All>(sql, pageSize, pageIndex, new { asncode });
         }
 
         /// <summary>
@@ -123,16 +121,15 @@ namespace WMSPDA.Business.Base
         /// <returns></returns>
         public IEnumerable<V_PDA_QueryTEMP_OutBill_D> SearchTempOutBillDetail(string asncode, int pageSize, int pageIndex)
         {
-            string sbSql = " SELECT vl.* from V_PDA_QueryTEMP_OutBill_D vl where 1=1 ";
+            string sql = " SELECT vl.* from V_PDA_QueryTEMP_OutBill_D vl where 1=1 ";
 
             if (!string.IsNullOrEmpty(asncode))
             {
-                sbSql += " and vl.id = @asncode ";
+                sql += " and vl.id = @asncode ";
             }
-            sbSql += " ORDER BY vl.cinvcode  ";
+            sql += " ORDER BY vl.cinvcode  ";
 
-            var res = DapperHelper.QuerySpliter<V_PDA_QueryTEMP_OutBill_D>(sbSql, pageSize, pageIndex, new { asncode });
-            return res;
+            return DapperHelper.QuerySpliter<V_PDA_QueryTEMP_OutBill_D>(sql, pageSize, pageIndex, new { asncode });
         }
 
         /// <summary>
@@ -195,28 +192,27 @@ namespace WMSPDA.Business.Base
         public IEnumerable<V_PDA_OutBillDeliverList> SearchOutBillDeliverList(string useno, string cerpcode,string cinvcode, int pageSize, int pageIndex)
         {
             //出货类型用字典处理（就不会有权限了）
-            string sbSql = " SELECT vl.* from V_PDA_OutBillDeliverList vl \r\n                            inner join UserFunction uf on uf.extend1 = vl.otype\r\n                            where uf.userno = @useno ";
+            string sql = " SELECT vl.* from V_PDA_OutBillDeliverList vl \r\n                            inner join UserFunction uf on uf.extend1 = vl.otype\r\n                            where uf.userno = @useno ";
 
             V_PDA_OutBillDeliverList whereObject = new V_PDA_OutBillDeliverList();
             if (!string.IsNullOrEmpty(cerpcode))
             {
                 whereObject.cerpcode = "%" + cerpcode + "%";
-                sbSql += " and vl.cerpcode like @cerpcode ";
+                sql += " and vl.cerpcode like @cerpcode ";
             }
 
             if (!string.IsNullOrEmpty(cinvcode))
             {
-                sbSql += " and exists (select 1 from temp_outbill_d td where td.cinvcode like '%' + @cinvcode + '%' and td.id = vl.outcticketcode) ";
+                sql += " and exists (select 1 from temp_outbill_d td where td.cinvcode like '%' + @cinvcode + '%' and td.id = vl.outcticketcode) ";
             }
 
-            sbSql += " ORDER BY vl.cticketcode desc ";
+            sql += " ORDER BY vl.cticketcode desc ";
 
             var param = new DynamicParameters(whereObject);
             param.Add("useno", useno);
             param.Add("cinvcode", cinvcode);
 
-            var res = DapperHelper.QuerySpliter<V_PDA_OutBillDeliverList>(sbSql, pageSize, pageIndex, param);
-            return res;
+            return DapperHelper.QuerySpliter<V_PDA_OutBillDeliverList>(sql, pageSize, pageIndex, param);
         }
 
         /// <summary>
@@ -228,11 +224,10 @@ namespace WMSPDA.Business.Base
         /// <returns></returns>
         public IEnumerable<V_PDA_OutBill_Items> SearchOutBillItems(string id, int pageSize, int pageIndex)
         {
-            string sbSql = " SELECT vl.* from V_PDA_OutBill_Items vl where vl.ID = @id ";           
-            sbSql += " ORDER BY vl.cinvcode asc ";
+            string sql = " SELECT vl.* from V_PDA_OutBill_Items vl where vl.ID = @id ";           
+            sql += " ORDER BY vl.cinvcode asc ";
 
-            var res = DapperHelper.QuerySpliter<V_PDA_OutBill_Items>(sbSql, pageSize, pageIndex, new { id });
-            return res;
+            return DapperHelper.QuerySpliter<V_PDA_OutBill_Items>(sql, pageSize, pageIndex, new { id });
         }
 
         /// <summary>
@@ -260,38 +255,37 @@ namespace WMSPDA.Business.Base
         public IEnumerable<V_PDA_MergeOutAssitList> MergeAssitQuery(V_PDA_MergeOutAssitList whereObject, string useno, bool isForce, int pageSize, int pageIndex)
         {
             //出货类型用字典处理（就不会有权限了）
-            string sbSql = " SELECT vl.* from V_PDA_MergeOutAssitList vl \r\n                            inner join UserFunction uf on uf.extend1 = vl.itype\r\n                            where uf.userno = @useno ";
+            string sql = " SELECT vl.* from V_PDA_MergeOutAssitList vl \r\n                            inner join UserFunction uf on uf.extend1 = vl.itype\r\n                            where uf.userno = @useno ";
 
             if (!string.IsNullOrEmpty(whereObject.cerpcode))
             {
                 whereObject.cerpcode = "%" + whereObject.cerpcode + "%";
-                sbSql += " and vl.cerpcode like @cerpcode ";
+                sql += " and vl.cerpcode like @cerpcode ";
             }
 
             //强制中断需要筛选条件
             if (isForce)
             {
-                sbSql += " and exists (select 1 from outassit os where os.coutasnid = vl.id and os.cstatus in ('0','1')) ";
+                sql += " and exists (select 1 from outassit os where os.coutasnid = vl.id and os.cstatus in ('0','1')) ";
             }
 
             if (!string.IsNullOrEmpty(whereObject.cticketcode))
             {
                 whereObject.cticketcode = "%" + whereObject.cticketcode + "%";
-                sbSql += " and vl.cticketcode like @cticketcode ";
+                sql += " and vl.cticketcode like @cticketcode ";
             }
 
             if (!string.IsNullOrEmpty(whereObject.itype))
             {
-                sbSql += " and vl.itype = @itype ";
+                sql += " and vl.itype = @itype ";
             }
 
-            sbSql += " ORDER BY vl.dcreatetime desc ";
+            sql += " ORDER BY vl.dcreatetime desc ";
 
             var param = new DynamicParameters(whereObject);
             param.Add("useno", useno);
 
-            var res = DapperHelper.QuerySpliter<V_PDA_MergeOutAssitList>(sbSql, pageSize, pageIndex, param);
-            return res;
+            return DapperHelper.QuerySpliter<V_PDA_MergeOutAssitList>(sql, pageSize, pageIndex, param);
         }
 
         /// <summary>
@@ -306,28 +300,27 @@ namespace WMSPDA.Business.Base
         public IEnumerable<V_PDA_OutBillDeliverList> SearchMergeOutBillDeliverList(string useno, string cerpcode, string cinvcode, int pageSize, int pageIndex)
         {
             //出货类型用字典处理（就不会有权限了）
-            string sbSql = " SELECT vl.* from V_PDA_MergeOutBillDeliverList vl \r\n                            inner join UserFunction uf on uf.extend1 = vl.otype\r\n                            where uf.userno = @useno ";
+            string sql = " SELECT vl.* from V_PDA_MergeOutBillDeliverList vl \r\n                            inner join UserFunction uf on uf.extend1 = vl.otype\r\n                            where uf.userno = @useno ";
 
             V_PDA_OutBillDeliverList whereObject = new V_PDA_OutBillDeliverList();
             if (!string.IsNullOrEmpty(cerpcode))
             {
                 whereObject.cerpcode = "%" + cerpcode + "%";
-                sbSql += " and vl.cerpcode like @cerpcode ";
+                sql += " and vl.cerpcode like @cerpcode ";
             }
 
             if (!string.IsNullOrEmpty(cinvcode))
             {
-                sbSql += " and exists (select 1 from temp_outbill_d td where td.cinvcode like '%' + @cinvcode + '%' and td.id = vl.outcticketcode) ";
+                sql += " and exists (select 1 from temp_outbill_d td where td.cinvcode like '%' + @cinvcode + '%' and td.id = vl.outcticketcode) ";
             }
 
-            sbSql += " ORDER BY vl.cticketcode desc ";
+            sql += " ORDER BY vl.cticketcode desc ";
 
             var param = new DynamicParameters(whereObject);
             param.Add("useno", useno);
             param.Add("cinvcode", cinvcode);
 
-            var res = DapperHelper.QuerySpliter<V_PDA_OutBillDeliverList>(sbSql, pageSize, pageIndex, param);
-            return res;
+            return DapperHelper.QuerySpliter<V_PDA_OutBillDeliverList>(sql, pageSize, pageIndex, param);
         }
     }
 
