@@ -53,8 +53,6 @@ namespace WMSPDA.Business.Base
         public string CheckSN20(string sn, string CaseTypeName, string ids)
         {
 
-            string msg = string.Empty;
-
             //sncode, pcaseType, pinvcode, ids, pbz
             string sql = "select dbo.FUN_CHECK20SN(@sn,@caseTypeName,'',@ids,1)";
 
@@ -71,8 +69,6 @@ namespace WMSPDA.Business.Base
         /// <returns></returns>
         public string CheckSN50(string sn, string CaseTypeName, string ids)
         {
-
-            string msg = string.Empty;
 
             //sncode, pcaseType, pinvcode, ids, pbz
             string sql = " select dbo.FUN_CHECKSN(@sn,@caseTypeName,'',@ids,'') ";
@@ -91,8 +87,6 @@ namespace WMSPDA.Business.Base
         /// <returns></returns>
         public string CheckSN75(string sn, string CaseTypeName, string ids)
         {
-            string msg = string.Empty;
-
             string sql = " select dbo.FUN_CheckAllocateData(@sn,'','','','','',0,@caseTypeName) ";
 
             return db.Database.SqlQuery<string>(sql, SqlParam("@sn", sn), SqlParam("@caseTypeName", CaseTypeName)).SingleOrDefault();
@@ -259,7 +253,6 @@ namespace WMSPDA.Business.Base
         #region 分析SN
         public string GetDateCode(string sn)
         {
-            string datecode = string.Empty;
             string sql = "select DBO.FUN_CHECKSNCODE(@sn,'1') ";
 
             return db.Database.SqlQuery<string>(sql, SqlParam("@sn", sn)).SingleOrDefault();
@@ -269,7 +262,6 @@ namespace WMSPDA.Business.Base
         #region 校验SN号不是指引单所有料号相关的SN号
         public string CheckCinvCode(string erpCode, string idcode, string cinvcode, string bz)
         {
-            string msg = string.Empty;
             string sql = "select dbo.Fun_CheckCinvCodeModify(@erpCode,@idcode,@cinvcode,@bz) ";
             return db.Database.SqlQuery<string>(sql, SqlParam("@erpCode", erpCode), SqlParam("@idcode", idcode), SqlParam("@cinvcode", cinvcode), SqlParam("@bz", bz)).SingleOrDefault();
         }
@@ -406,7 +398,6 @@ namespace WMSPDA.Business.Base
         #region 获取辅助/退料入库单
         public V_ScanInAllocateInfo ScanInAllocateInfo(string cticketcode, string ids, string userNo)
         {
-            V_ScanInAllocateInfo obj = new V_ScanInAllocateInfo();
             string sql = string.Empty;
             if (!string.IsNullOrEmpty(cticketcode))
             {
@@ -424,7 +415,6 @@ namespace WMSPDA.Business.Base
         #region 获取辅助入库单
         public V_ScanInAssitInfo ScanInAssitInfo(string cticketcode, string userNo)
         {
-            V_ScanInAssitInfo obj = new V_ScanInAssitInfo();
             string sql = " select * from V_ScanInAssitInfo t where t.cticketcode =@cticketcode order by t.cInvCode, t.cPositionCode  ";
 
             return db.Database.SqlQuery<V_ScanInAssitInfo>(sql, SqlParam("@cticketcode", cticketcode)).FirstOrDefault();
@@ -511,61 +501,49 @@ namespace WMSPDA.Business.Base
         #region 获取SN物料
         public string GetCinvCodeBySN(string strSn)
         {
-            string cinvcode = string.Empty;
             string sql = "select dbo.Fun_SN_Analyzing(@strSn,'2') ";
-            cinvcode = db.Database.SqlQuery<string>(sql, SqlParam("@strSn", strSn)).SingleOrDefault();
-            return cinvcode;
+            return db.Database.SqlQuery<string>(sql, SqlParam("@strSn", strSn)).SingleOrDefault();
         }
         #endregion
 
         #region 获取扫描的SN对应的物料的指引数量
         public decimal GetNeedAssitQty(string sn, string outbillid, string cinvcode)
         {
-            decimal qty = 0;
             string sql = @"select isnull(sum(iquantity),0) from temp_outbill_d td with(nolock) 
                           where td.outbillcticketcode = @outbillid and td.cinvbarcode = @sn and td.cinvcode = @cinvcode";
-            qty = db.Database.SqlQuery<decimal>(sql, SqlParam("@outbillid", outbillid), SqlParam("@sn", sn), SqlParam("@cinvcode", cinvcode)).SingleOrDefault();
-            return qty;
+            return db.Database.SqlQuery<decimal>(sql, SqlParam("@outbillid", outbillid), SqlParam("@sn", sn), SqlParam("@cinvcode", cinvcode)).SingleOrDefault();
         } 
         #endregion
 
         #region 获取扫描的SN对应的物料的辅助数量
         public decimal GetInAssitQty(string sn, string outbillid, string cinvcode)
         {
-            decimal qty = 0;
             string sql = @"select isnull(sum(iquantity),0) from temp_outbill_d_t td with(nolock) 
                           where td.outbillcticketcode = @outbillid and td.cinvbarcode = @sn and td.cinvcode = @cinvcode";
-            qty = db.Database.SqlQuery<decimal>(sql, SqlParam("@outbillid", outbillid), SqlParam("@sn", sn), SqlParam("@cinvcode", cinvcode)).SingleOrDefault();
-            return qty;
+            return db.Database.SqlQuery<decimal>(sql, SqlParam("@outbillid", outbillid), SqlParam("@sn", sn), SqlParam("@cinvcode", cinvcode)).SingleOrDefault();
         } 
         #endregion
 
         #region 获取库存中与SN对应的数量
         public decimal GetSnInStockQty(string sn, string cinvcode)
         {
-            decimal qty = 0;
             string sql = "select isnull(sum(sn.qty),0) from stock_current_sn sn with(nolock) where sn.sncode = @sn  AND EXISTS(SELECT 1 FROM dbo.STOCK_CURRENT WITH(NOLOCK) WHERE id = sn.stock_id AND cinvcode=@cinvcode)";
-            qty = db.Database.SqlQuery<decimal>(sql, SqlParam("@sn", sn), SqlParam("@cinvcode", cinvcode)).SingleOrDefault();
-            return qty;
+            return db.Database.SqlQuery<decimal>(sql, SqlParam("@sn", sn), SqlParam("@cinvcode", cinvcode)).SingleOrDefault();
         }
         #endregion
         #region 空容器计算需要上架的数量
         public decimal GetNeedEmtQty(string sn, string inbillid)
         {
-            decimal qty = 0;
             string sql = @"select isnull(sum(iquantity),0) from temp_INbill_d td with(nolock) 
                           where td.inbillcticketcode = @inbillid and td.cinvbarcode = @sn";
-            qty = db.Database.SqlQuery<decimal>(sql, SqlParam("@inbillid", inbillid), SqlParam("@sn", sn)).SingleOrDefault();
-            return qty;
+            return db.Database.SqlQuery<decimal>(sql, SqlParam("@inbillid", inbillid), SqlParam("@sn", sn)).SingleOrDefault();
         }
 
         public decimal GetInEmtQty(string sn, string inbillid)
         {
-            decimal qty = 0;
             string sql = @"select isnull(sum(iquantity),0) from temp_inbill_d td with(nolock) 
                           where td.inbillcticketcode = @inbillid and td.cinvbarcode = @sn";
-            qty = db.Database.SqlQuery<decimal>(sql, SqlParam("@inbillid", inbillid), SqlParam("@sn", sn)).SingleOrDefault();
-            return qty;
+            return db.Database.SqlQuery<decimal>(sql, SqlParam("@inbillid", inbillid), SqlParam("@sn", sn)).SingleOrDefault();
         } 
         #endregion
 
@@ -689,8 +667,8 @@ namespace WMSPDA.Business.Base
         /// <returns>返回1不存在,0存在</returns>
         public string CheckCpositionExists(string cpositioncode)
         {
-            int shu = Convert.ToInt32(SqlDBHelp.ExecuteScalar(string.Format("select count(*) from base_cargospace bc where bc.cpositioncode='{0}' and bc.cstatus <> '4' AND (NOT EXISTS (SELECT   PositionCode  FROM      dbo.v_notuse_positioncode WHERE   (PositionCode = bc.cpositioncode)))", SqlText(cpositioncode))));
-            if (shu <= 0)
+            int count = Convert.ToInt32(SqlDBHelp.ExecuteScalar(string.Format("select count(*) from base_cargospace bc where bc.cpositioncode='{0}' and bc.cstatus <> '4' AND (NOT EXISTS (SELECT   PositionCode  FROM      dbo.v_notuse_positioncode WHERE   (PositionCode = bc.cpositioncode)))", SqlText(cpositioncode))));
+            if (count <= 0)
             {
                 return "1";
             }
@@ -706,10 +684,9 @@ namespace WMSPDA.Business.Base
         {
             try
             {
-                string sql = string.Empty;
-                sql = SqlDBHelp.ExecuteScalar(string.Format("select dbo.Fun_SNReSet_CheckSN('{0}','{1}','{2}',{3}) ", SqlText(strSN), SqlText(cinvcode), SqlText(pReServeField1), pBz)).ToString();
-                returnvalue = Convert.ToInt32(sql.Substring(0, sql.IndexOf("+")));
-                msg = sql.Substring(sql.IndexOf("+") + 1);
+                string result = SqlDBHelp.ExecuteScalar(string.Format("select dbo.Fun_SNReSet_CheckSN('{0}','{1}','{2}',{3}) ", SqlText(strSN), SqlText(cinvcode), SqlText(pReServeField1), pBz));
+                returnvalue = Convert.ToInt32(result.Substring(0, result.IndexOf("+")));
+                msg = result.Substring(result.IndexOf("+") + 1);
             }
             catch (Exception ex)
             {
@@ -726,15 +703,14 @@ namespace WMSPDA.Business.Base
             bool returnvalue = false;
             try
             {
-                string Strsql = string.Empty;
-                Strsql = SqlDBHelp.ExecuteScalar(string.Format("select dbo.Fun_GetNum_FromSN('{0}',0) ", SqlText(sncode))).ToString();
-                if (Strsql == "0")
+                string result = SqlDBHelp.ExecuteScalar(string.Format("select dbo.Fun_GetNum_FromSN('{0}',0) ", SqlText(sncode)));
+                if (result == "0")
                 {
                     returnvalue = false;
                 }
                 else
                 {
-                    Snqty = Convert.ToDecimal(Strsql);
+                    Snqty = Convert.ToDecimal(result);
                     returnvalue = true;
                 }
             }

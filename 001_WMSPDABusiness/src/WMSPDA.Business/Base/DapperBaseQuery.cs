@@ -275,7 +275,6 @@ namespace WMSPDA.Business.Base
         public List<Dapper_PDA_V_InAsnList> GetInAsnDetails(Dapper_PDA_V_InAsnList whereObject, int pageSize, int pageIndex, out int total)
         {
             total = 0;
-            string languageid = System.Threading.Thread.CurrentThread.CurrentCulture.Name;
             string strQuery = string.Format(@" select 
                                            v.*
 			                from PDA_V_InAsnList v WITH(NOLOCK) where 1=1 ");
@@ -309,7 +308,6 @@ namespace WMSPDA.Business.Base
         public List<Dapper_PDA_V_InAssitDetails> GetInAssitDetails(Dapper_PDA_V_InAssitDetails whereObject, int pageSize, int pageIndex, string userno, out int total)
         {
             total = 0;
-            string languageid = System.Threading.Thread.CurrentThread.CurrentCulture.Name;
             string strQuery = string.Format(@" select 
                                            v.*
 			                from PDA_V_InAssitDetails v WITH(NOLOCK) where 1=1", userno);
@@ -347,7 +345,6 @@ namespace WMSPDA.Business.Base
         public List<Dapper_TEMP_INBILL_D> GetTempInbillDetails(Dapper_TEMP_INBILL_D whereObject, int pageSize, int pageIndex, out int total)
         {
             total = 0;
-            string languageid = System.Threading.Thread.CurrentThread.CurrentCulture.Name;
             string strQuery = string.Format(@" select 
                                            v.*
 			                from TEMP_INBILL_D v WITH(NOLOCK) where 1=1 ");
@@ -394,9 +391,7 @@ namespace WMSPDA.Business.Base
                 strQuery += " and v.cpositioncode=@cpositioncode";
             }
             strQuery += " order by v.cinvcode";
-            var dbquery = DapperHelper.Query<Dapper_PDA_V_InAssitScan>(strQuery, whereObject).ToList();
-
-            return dbquery;
+            return DapperHelper.Query<Dapper_PDA_V_InAssitScan>(strQuery, whereObject).ToList();
 
         }
         #endregion
@@ -412,7 +407,6 @@ namespace WMSPDA.Business.Base
         public List<Dapper_PDA_V_StockQuery> GetStockQueryList(Dapper_PDA_V_StockQuery whereObject, int pageSize, int pageIndex, out int total)
         {
             total = 0;
-            string languageid = System.Threading.Thread.CurrentThread.CurrentCulture.Name;
             string strQuery = string.Format(@" select 
                                             v.id
                                            ,v.CWAREHOUSECODE
@@ -502,7 +496,6 @@ namespace WMSPDA.Business.Base
         public List<Dapper_PDA_V_StockReset> GetStockResetList(Dapper_PDA_V_StockReset whereObject, int pageSize, int pageIndex, out int total)
         {
             total = 0;
-            string languageid = System.Threading.Thread.CurrentThread.CurrentCulture.Name;
             string strQuery = string.Format(@" select 
                                           v.*                                                            
 			                from PDA_V_StockReset v WITH(NOLOCK) where 1=1 ");
@@ -546,7 +539,6 @@ namespace WMSPDA.Business.Base
         public List<Dapper_PDA_V_SNPDStockInfo> GetStockInfoList(Dapper_PDA_V_SNPDStockInfo whereObject, int pageSize, int pageIndex, out int total)
         {
             total = 0;
-            string languageid = System.Threading.Thread.CurrentThread.CurrentCulture.Name;
             string strQuery = string.Format(@" select 
                                           v.*                                                            
 			                from PDA_V_SNPDStockInfo v WITH(NOLOCK) where 1=1 ");

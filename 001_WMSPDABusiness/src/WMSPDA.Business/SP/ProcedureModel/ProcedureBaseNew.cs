@@ -26,15 +26,15 @@ namespace WMSPDA.Business.SP.ProcedureModel
                 List<KeyValuePair<PropertyInfo, SqlParameter>> outputs = new List<KeyValuePair<PropertyInfo, SqlParameter>>();
                 foreach (PropertyInfo property in GetType().GetProperties())
                 {
-                    SqlTypeAttribute type = property.GetCustomAttribute<SqlTypeAttribute>();
-                    if (type == null) continue;
-                    SqlParameter parameter = cmd.Parameters.Add("@" + type.ParamName, type.SqlType);
-                    parameter.Direction = type.ParamDirection;
-                    if (type.Size > 0) parameter.Size = type.Size;
-                    if (type.SqlType == SqlDbType.Decimal) { parameter.Precision = 18; parameter.Scale = 4; }
-                    if (type.ParamDirection != ParameterDirection.Output)
+                    SqlTypeAttribute attribute = property.GetCustomAttribute<SqlTypeAttribute>();
+                    if (attribute == null) continue;
+                    SqlParameter parameter = cmd.Parameters.Add("@" + attribute.ParamName, attribute.SqlType);
+                    parameter.Direction = attribute.ParamDirection;
+                    if (attribute.Size > 0) parameter.Size = attribute.Size;
+                    if (attribute.SqlType == SqlDbType.Decimal) { parameter.Precision = 18; parameter.Scale = 4; }
+                    if (attribute.ParamDirection != ParameterDirection.Output)
                         parameter.Value = property.GetValue(this) ?? DBNull.Value;
-                    if (type.ParamDirection != ParameterDirection.Input)
+                    if (attribute.ParamDirection != ParameterDirection.Input)
                         outputs.Add(new KeyValuePair<PropertyInfo, SqlParameter>(property, parameter));
                 }
                 SqlParameter returnValue = cmd.Parameters.Add("@RETURN_VALUE", SqlDbType.Int);
