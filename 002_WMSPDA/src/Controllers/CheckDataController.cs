@@ -14,13 +14,6 @@ namespace WMSPDA.Controllers
 {
    public class CheckDataController : ControllerBasePDA
     {
-       public PDAEntities db = new PDAEntities();
-
-       protected override void Dispose(bool disposing)
-       {
-           if (disposing) db.Dispose();
-           base.Dispose(disposing);
-       }
        //
        // GET: /CheckData/
         #region 页面
